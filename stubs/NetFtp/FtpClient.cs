@@ -39,6 +39,8 @@ namespace PrimeSense.NITE.Net.FTP
 		{
 			client.Host = remoteHost;
 			client.Credentials = new System.Net.NetworkCredential(remoteUser, remotePass);
+			// the callers change to ".." as FTP allows
+			client.Config.SanitizeTraversal = false;
 			client.Connect();
 		}
 
