@@ -81,7 +81,7 @@ namespace PriviTec.SyncServer
 		}
 
 		/// <summary>
-		/// One sync: the login in userName and password, the tasks in task0, task1, ... as each
+		/// One sync: the login in username and password, the tasks in task0, task1, ... as each
 		/// change's getSyncTaskDetails writes them.
 		/// </summary>
 		public XmlDocument sync(NameValueCollection parameters)
@@ -102,7 +102,7 @@ namespace PriviTec.SyncServer
 				response.SetAttribute("serverName", Environment.MachineName);
 				response.SetAttribute("buildVersion", typeof(SyncServer).Assembly.GetName().Version.ToString());
 				response.SetAttribute("buildDateTime", File.GetLastWriteTime(typeof(SyncServer).Assembly.Location).ToString("yyyy-MM-dd HH:mm:ss"));
-				string userName = parameters["userName"];
+				string userName = parameters["username"];
 				string[] user = findUser(userName);
 				if (user == null || user[1] != parameters["password"])
 				{
