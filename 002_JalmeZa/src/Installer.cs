@@ -1411,7 +1411,7 @@ namespace JalmeZa
 				Stream inStream = new GZipInputStream(File.OpenRead(getInstallerFilePath()));
 
 				// Open tarArchive
-				TarArchive tarArchive = TarArchive.CreateInputTarArchive(inStream, TarBuffer.DEFAULT_BLKSIZE);
+				TarArchive tarArchive = TarArchive.CreateInputTarArchive(inStream, TarBuffer.DefaultBlockFactor);
 				tarArchive.ExtractContents(getDeployDirectory());
 
 				// Close tar archive

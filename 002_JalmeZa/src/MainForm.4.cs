@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Web;
 using System.Xml.Serialization;
 using ICSharpCode.SharpZipLib.Zip;
-using JalmeZa.PriviTec;
 
 namespace JalmeZa
 {

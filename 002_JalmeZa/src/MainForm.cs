@@ -308,7 +308,7 @@ namespace JalmeZa
 			this.startTitleLabel = new System.Windows.Forms.Label();
 			this.createShortcutsGroupBox = new System.Windows.Forms.GroupBox();
 			this.statusLabel = new System.Windows.Forms.Label();
-			this.omniPresentSystemsLogoPicture = new System.Windows.Forms.PictureBox();
+			this.velreZaLogoPicture = new System.Windows.Forms.PictureBox();
 			this.bannerPicture = new System.Windows.Forms.PictureBox();
 			this.exitButton = new System.Windows.Forms.Button();
 			this.pictureBox2 = new System.Windows.Forms.PictureBox();
