@@ -239,9 +239,9 @@ namespace JalmeZa
 
 			for (int i = 0; i < installerFiles.Length; i++)
 			{
-				if (installerFiles[i].ToString().StartsWith(installerPrefix))
+				if (installerFiles[i].Name.StartsWith(installerPrefix))
 				{
-					fileName = installerFiles[i].ToString();
+					fileName = installerFiles[i].Name;
 					break;
 				}
 			}
@@ -934,8 +934,8 @@ namespace JalmeZa
 				// Configure scripts only - save as deploy files locally
 				for (int i = 0; i < scriptsDirInfos.Length; i++)
 				{
-					string outputScriptFile = getDeployScriptsDir() + @"\" + scriptsDirInfos[i];
-					string outputConfigScriptFile = getDeployScriptsDir() + @"\" + DEPLOY_DIR + @"\" + scriptsDirInfos[i];
+					string outputScriptFile = getDeployScriptsDir() + @"\" + scriptsDirInfos[i].Name;
+					string outputConfigScriptFile = getDeployScriptsDir() + @"\" + DEPLOY_DIR + @"\" + scriptsDirInfos[i].Name;
 					writeFile(outputConfigScriptFile, configureScript(readFile(outputScriptFile)));
 					configureProgBar.PerformStep();
 				}
@@ -948,9 +948,9 @@ namespace JalmeZa
 				// Configure web content - save as deploy files locally
 				for (int i = 0; i < webContentDirInfos.Length; i++)
 				{
-					string inputWebContentFile = webContentDirInfos[i].ToString();
+					string inputWebContentFile = webContentDirInfos[i].Name;
 					string inputWebContentFileFullPath = getDeployWebContentDir() + @"\" + inputWebContentFile;
-					string outputConfigWebContentFile = getDeployWebContentDir() + @"\" + DEPLOY_DIR + @"\" + webContentDirInfos[i];
+					string outputConfigWebContentFile = getDeployWebContentDir() + @"\" + DEPLOY_DIR + @"\" + webContentDirInfos[i].Name;
 				
 					if (inputWebContentFile.EndsWith(".xsl") || inputWebContentFile.EndsWith(".html"))
 					{
@@ -973,7 +973,7 @@ namespace JalmeZa
 						// Install scripts
 						for (int i = 0; i < scriptsDirInfos.Length; i++)
 						{
-							System.IO.FileInfo inputDeployFileInfo = new System.IO.FileInfo(getDeployScriptsDir() + @"\" + DEPLOY_DIR + @"\" + scriptsDirInfos[i]);
+							System.IO.FileInfo inputDeployFileInfo = new System.IO.FileInfo(getDeployScriptsDir() + @"\" + DEPLOY_DIR + @"\" + scriptsDirInfos[i].Name);
 							inputDeployFileInfo.CopyTo(getScriptFullDir() + "\\" + scriptsDirInfos[i], true);
 							installScriptProgBar.PerformStep();
 						}
@@ -981,7 +981,7 @@ namespace JalmeZa
 						// Install web content
 						for (int i = 0; i < webContentDirInfos.Length; i++)
 						{
-							System.IO.FileInfo inputDeployFileInfo = new System.IO.FileInfo(getDeployWebContentDir() + @"\" + DEPLOY_DIR + @"\" + webContentDirInfos[i]);
+							System.IO.FileInfo inputDeployFileInfo = new System.IO.FileInfo(getDeployWebContentDir() + @"\" + DEPLOY_DIR + @"\" + webContentDirInfos[i].Name);
 							inputDeployFileInfo.CopyTo(getWebContentFullDir() + "\\" + webContentDirInfos[i], true);
 							installContentProgBar.PerformStep();
 						}
@@ -993,7 +993,7 @@ namespace JalmeZa
 						// Uninstall scripts
 						for (int i = 0; i < scriptsDirInfos.Length; i++)
 						{
-							System.IO.FileInfo fileInfo = new System.IO.FileInfo(getScriptFullDir() + "\\" + scriptsDirInfos[i]);
+							System.IO.FileInfo fileInfo = new System.IO.FileInfo(getScriptFullDir() + "\\" + scriptsDirInfos[i].Name);
 							fileInfo.Delete();
 							installScriptProgBar.PerformStep();
 						}
@@ -1001,7 +1001,7 @@ namespace JalmeZa
 						// Uninstall web content
 						for (int i = 0; i < webContentDirInfos.Length; i++)
 						{		
-							System.IO.FileInfo fileInfo = new System.IO.FileInfo(getWebContentFullDir() + "\\" + webContentDirInfos[i]);
+							System.IO.FileInfo fileInfo = new System.IO.FileInfo(getWebContentFullDir() + "\\" + webContentDirInfos[i].Name);
 							fileInfo.Delete();
 							installContentProgBar.PerformStep();
 						}
@@ -1024,9 +1024,9 @@ namespace JalmeZa
 						// FTP scripts
 						for (int i = 0; i < scriptsDirInfos.Length; i++)
 						{
-							ftp.upload(getDeployScriptsDir() + @"\" + DEPLOY_DIR + @"\" + scriptsDirInfos[i]);
+							ftp.upload(getDeployScriptsDir() + @"\" + DEPLOY_DIR + @"\" + scriptsDirInfos[i].Name);
 							if (getHostType() == UNIX_HOST_TYPE)
-								ftp.setPermissions("755", scriptsDirInfos[i].ToString());
+								ftp.setPermissions("755", scriptsDirInfos[i].Name);
 							installScriptProgBar.PerformStep();
 						}
 
@@ -1043,7 +1043,7 @@ namespace JalmeZa
 						// FTP web content files
 						for (int i = 0; i < webContentDirInfos.Length; i++)
 						{
-							ftp.upload(getDeployWebContentDir() + @"\" + DEPLOY_DIR + @"\" + webContentDirInfos[i]);
+							ftp.upload(getDeployWebContentDir() + @"\" + DEPLOY_DIR + @"\" + webContentDirInfos[i].Name);
 							installContentProgBar.PerformStep();
 						}
 
@@ -1649,10 +1649,10 @@ namespace JalmeZa
 
 				for (int i = 0; i < exampleDirInfos.Length; i++)
 				{
-					if (exampleDirInfos[i].ToString().StartsWith(itemFilePrefix))
+					if (exampleDirInfos[i].Name.StartsWith(itemFilePrefix))
 					{
-						string groupid = exampleDirInfos[i].ToString().Substring(itemFilePrefix.Length);
-						exampleGroupTables.Add(new ItemTable("eg", groupid, getDeployExamplesDir() + "\\" + exampleDirInfos[i]));
+						string groupid = exampleDirInfos[i].Name.Substring(itemFilePrefix.Length);
+						exampleGroupTables.Add(new ItemTable("eg", groupid, getDeployExamplesDir() + "\\" + exampleDirInfos[i].Name));
 					}
 				}
 

@@ -334,9 +334,9 @@ namespace JalmeZa
 			databaseTypeComboBox.Items.CopyTo(dbTypeNames, 0);
 
 			colorSchemeComboBox.Items.AddRange(new object[] {
-				new ColorScheme("#336699", "#E6EEF7", "#FFFFFF", "#EEF2F8", "blue", "Blue"),
-				new ColorScheme("#336633", "#E8F2E8", "#FFFFFF", "#EFF5EF", "green", "Green"),
-				new ColorScheme("#666666", "#EEEEEE", "#FFFFFF", "#F4F4F4", "gray", "Gray")});
+				new ColorScheme("#336699", "#E6EEF7", "#FFFFFF", "#EEF2F8", "Blue", "Blue"),
+				new ColorScheme("#336633", "#E8F2E8", "#FFFFFF", "#EFF5EF", "Green", "Green"),
+				new ColorScheme("#666666", "#EEEEEE", "#FFFFFF", "#F4F4F4", "Grey", "Grey")});
 			colorSchemeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			colorSchemeComboBox.SelectedIndex = 0;
 
