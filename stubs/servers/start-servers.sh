@@ -40,6 +40,12 @@ echo "$PRIVITEC_FTP_USER:$PRIVITEC_FTP_PASSWORD" | chpasswd
 mkdir -p "$PRIVITEC_REMOTE_HOME/httpdocs" "$PRIVITEC_REMOTE_HOME/cgi-bin"
 chown -R "$PRIVITEC_FTP_USER:" "$PRIVITEC_REMOTE_HOME"
 
+# a home page in each web root: the wizard's Server step requests the server URL
+for root in /var/www/html "$PRIVITEC_REMOTE_HOME/httpdocs" /InetPub/wwwroot; do
+	[ -f "$root/index.html" ] || echo "<html><body>Web server on this machine for PriviTec.</body></html>" > "$root/index.html"
+done
+chown "$PRIVITEC_FTP_USER:" "$PRIVITEC_REMOTE_HOME/httpdocs/index.html"
+
 # lighttpd: runs its CGI scripts as the user that starts it, so that they can write the CSV folders the installer makes.
 # Locally the scripts run through perl (copied files have no execute bit); on the remote host name they run
 # as programs, by their first line, so they need the permissions the installer sets over FTP.
