@@ -90,7 +90,7 @@ namespace VendorHosts
 					answerSupportRequest(context);
 				else if (host == "downloads.example")
 					answerDownload(context, path);
-				else if (host.EndsWith(".example"))
+				else if (host == "www.evalkeys.example" || host == "www.checklist-vendor.example" || host == "www.support-vendor.example")
 					write(context.Response, 404, "text/plain", Encoding.ASCII.GetBytes("Not found"));
 				else
 					forward(context, target);
