@@ -595,7 +595,7 @@ namespace JalmeZa
 				System.Uri url = new System.Uri(serverUrl);
 
 				// Make test request to target server
-				System.Net.WebRequest.Create(url).GetResponse();
+				System.Net.WebRequest.Create(url).GetResponse().Close();
 			}
 			catch (Exception e)
 			{
@@ -771,6 +771,7 @@ namespace JalmeZa
 
 			XmlDocument xml = new XmlDocument();
 			xml.Load(response.GetResponseStream());
+			response.Close();
 
 			XmlElement r = (XmlElement) xml.GetElementsByTagName("response").Item(0);
 			string status = r.GetAttribute("status");
@@ -1560,6 +1561,7 @@ namespace JalmeZa
 			setStatus("Processing response results ...");
 			XmlDocument xml = new XmlDocument();
 			xml.Load(response.GetResponseStream());
+			response.Close();
 
 			XmlElement r = (XmlElement) xml.GetElementsByTagName("response").Item(0);
 			string status = r.GetAttribute("status");

@@ -334,9 +334,9 @@ namespace JalmeZa
 			databaseTypeComboBox.Items.CopyTo(dbTypeNames, 0);
 
 			colorSchemeComboBox.Items.AddRange(new object[] {
-				new ColorScheme("#336699", "#E6EEF7", "#FFFFFF", "#EEF2F8", "Blue", "Blue"),
-				new ColorScheme("#336633", "#E8F2E8", "#FFFFFF", "#EFF5EF", "Green", "Green"),
-				new ColorScheme("#666666", "#EEEEEE", "#FFFFFF", "#F4F4F4", "Grey", "Grey")});
+				new ColorScheme("#336699", "#E6EEF7", "#FFFFFF", "#EEF2F8", "blue", "Blue"),
+				new ColorScheme("#336633", "#E8F2E8", "#FFFFFF", "#EFF5EF", "green", "Green"),
+				new ColorScheme("#666666", "#EEEEEE", "#FFFFFF", "#F4F4F4", "gray", "Gray")});
 			colorSchemeComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 			colorSchemeComboBox.SelectedIndex = 0;
 
@@ -650,9 +650,10 @@ namespace JalmeZa
 			new MessageForm(message).ShowDialog(this);
 		}
 
+		// Not modal, as Installer shows it: the dialog disposes itself when it closes
 		private void showException(Exception e, string suggestedAction)
 		{
-			new ExceptionDialog(e, suggestedAction, this).ShowDialog(this);
+			new ExceptionDialog(e, suggestedAction, this).Show();
 		}
 
 		// Help pages and links open in the browser
@@ -974,7 +975,7 @@ namespace JalmeZa
 				checklistForm.setMimeBase64Available(perlInstaller.mimeBase64ModuleAvailable());
 				checklistForm.setDbdCsvAvailable(perlInstaller.csvDbDriverModuleAvailable());
 				checklistForm.setDbdMysqlAvailable(perlInstaller.mySqlDbDriverModuleAvailable());
-				checklistForm.ShowDialog(this);
+				checklistForm.Show();
 			}
 		}
 

@@ -13,12 +13,16 @@ namespace JalmeZa.Tests
 	/// <summary>
 	/// Starts PriviTec Manager's wizard from the folder that holds it and drives it through its controls.
 	/// A timer closes every box the wizard opens over itself (message, error report, module checklist)
-	/// and keeps its text, so a test never waits on a modal box.
+	/// and keeps its text, so a test never waits on a modal box; boxes shown without waiting are closed
+	/// the same way after each click.
 	/// </summary>
 	public class WizardDriver : IDisposable
 	{
 		public MainForm Form;
 		public List<string> Messages = new List<string>();
+		// Answers a box itself instead of closing it (true when it did); boxes it opens are closed as usual
+		public Func<Form, bool> Answer;
+		private List<Form> answering = new List<Form>();
 		private Timer closer = new Timer();
 
 		public WizardDriver(bool keepProfile = false)
@@ -37,13 +41,20 @@ namespace JalmeZa.Tests
 		{
 			List<Form> boxes = new List<Form>();
 			foreach (Form form in Application.OpenForms)
-				if (form != Form && form.Visible)
+				if (form != Form && form.Visible && !answering.Contains(form))
 					boxes.Add(form);
 			foreach (Form box in boxes)
 			{
 				Control[] text = box.Controls.Find(box is ExceptionDialog ? "messageValueLabel" : "messageLabel", true);
 				Messages.Add(box.Name + ": " + (text.Length > 0 ? text[0].Text : ""));
-				box.Close();
+				if (Answer != null)
+				{
+					answering.Add(box);
+					if (Answer(box))
+						continue;
+				}
+				if (!box.IsDisposed)
+					box.Close();
 			}
 		}
 
@@ -65,6 +76,7 @@ namespace JalmeZa.Tests
 		public void Click(string name)
 		{
 			Get<Button>(name).PerformClick();
+			closeBoxes(null, null);
 		}
 
 		// The current tab's button of that text
@@ -75,6 +87,7 @@ namespace JalmeZa.Tests
 				if (control is Button && control.Text == text)
 				{
 					((Button) control).PerformClick();
+					closeBoxes(null, null);
 					return;
 				}
 			}
