@@ -5,7 +5,7 @@
 # $PRIVITEC_REMOTE_HOST (remote path):     a hosts entry on another loopback address, so the installer goes over FTP;
 #                                          FTP user $PRIVITEC_FTP_USER, home $PRIVITEC_REMOTE_HOME with httpdocs/ and cgi-bin/.
 # MariaDB:                                 database $PRIVITEC_MYSQL_DB, user and password $PRIVITEC_MYSQL_USER / $PRIVITEC_MYSQL_PASSWORD.
-# IIS stand-in:                            http://<host>:$PRIVITEC_IIS_PORT/ serving /InetPub/wwwroot (C:\InetPub\wwwroot with MONO_IOMAP),
+# IIS stand-in:                            http://<host>:$PRIVITEC_IIS_PORT/ serving /InetPub/wwwroot (\InetPub\wwwroot with MONO_IOMAP),
 #                                          ODBC data source (DSN) "PriviTec" = /InetPub/odbc/PriviTec.db.
 # Also sets the user shell folders (Favorites, Desktop) in Mono's registry.
 # Usage: start-servers.sh [stop]. Run as root (ports 21 and 80, users, /etc/hosts).
