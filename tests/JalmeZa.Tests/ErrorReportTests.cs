@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace JalmeZa.Tests
+{
+	public class ErrorReportTests
+	{
+		[Fact]
+		public void AFailingFtpLoginReportsTheReachedTabsWithoutPasswordsAndSubmitNeedsAnEmail()
+		{
+			VendorStandIns.Start();
+			string report = null;
+			bool openAfterSubmitWithoutEmail = false;
+			bool closedAfterSubmit = false;
+			using (WizardDriver w = new WizardDriver())
+			{
+				w.Next();
+				w.Next();
+				w.Choose("productNameComboBox", "PriviTec Web (Free)");
+				w.Choose("productTypeComboBox", "Perl / CGI-BIN");
+				w.Next();
+				// a remote server: the installer goes over FTP
+				w.Type("serverNameTextBox", "http://privitec-remote.example/");
+				w.Next();
+				w.Type("keyTextBox", "key-text");
+				w.Type("emailTextBox", "tester@mail.example");
+				w.Next();
+				w.Type("webRootDirTextBox", "httpdocs");
+				w.Type("perlBinDirTextBox", "/usr/bin");
+				w.Type("cgiBinDirTextBox", "cgi-bin");
+				w.Next();
+				Assert.Equal("FTP", w.Next());
+				w.Type("ftpUserTextBox", "privitec");
+				w.Type("ftpPasswordTextBox", "not-the-ftp-password");
+				Assert.Equal("Test", w.Next());
+
+				w.Answer = box =>
+				{
+					if (!(box is ExceptionDialog))
+						return false;
+					report = box.Controls.Find("reportValueTextBox", true)[0].Text;
+					TextBox email = (TextBox) box.Controls.Find("yourEmailTextBox", true)[0];
+					Button submit = (Button) box.Controls.Find("submitButton", true)[0];
+					email.Text = "";
+					submit.PerformClick();
+					openAfterSubmitWithoutEmail = !box.IsDisposed;
+					email.Text = "tester@mail.example";
+					submit.PerformClick();
+					closedAfterSubmit = box.IsDisposed;
+					return true;
+				};
+				w.Click("testServerButton");
+
+				Assert.Contains("ExceptionDialog: Code: 530 Message: Login incorrect.", w.Messages);
+				Assert.Contains("MessageForm: Please provide your email address for support.", w.Messages);
+				Assert.Contains("MessageForm: Successfully sent request for Support. You will receive a copy of the request at tester@mail.example.", w.Messages);
+				Assert.True(openAfterSubmitWithoutEmail);
+				Assert.True(closedAfterSubmit);
+			}
+
+			foreach (string tab in new string[] { "Product Tab", "Server URL Tab", "Key Tab", "FTP Server Tab", "Test Server Tab" })
+				Assert.Contains(tab, report);
+			Assert.Contains("password set: True", report);
+			Assert.DoesNotContain("not-the-ftp-password", report);
+			string[] sent = Directory.GetFiles(Path.Combine(VendorStandIns.HostsDir, "reports"));
+			Assert.Single(sent);
+			Assert.Equal("email: tester@mail.example" + Environment.NewLine + Environment.NewLine + report.Trim(), File.ReadAllText(sent[0]));
+		}
+	}
+}
