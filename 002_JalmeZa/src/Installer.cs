@@ -975,7 +975,7 @@ namespace JalmeZa
 						for (int i = 0; i < scriptsDirInfos.Length; i++)
 						{
 							System.IO.FileInfo inputDeployFileInfo = new System.IO.FileInfo(getDeployScriptsDir() + @"\" + DEPLOY_DIR + @"\" + scriptsDirInfos[i].Name);
-							inputDeployFileInfo.CopyTo(getScriptFullDir() + "\\" + scriptsDirInfos[i], true);
+							inputDeployFileInfo.CopyTo(getScriptFullDir() + "\\" + scriptsDirInfos[i].Name, true);
 							installScriptProgBar.PerformStep();
 						}
 
@@ -983,7 +983,7 @@ namespace JalmeZa
 						for (int i = 0; i < webContentDirInfos.Length; i++)
 						{
 							System.IO.FileInfo inputDeployFileInfo = new System.IO.FileInfo(getDeployWebContentDir() + @"\" + DEPLOY_DIR + @"\" + webContentDirInfos[i].Name);
-							inputDeployFileInfo.CopyTo(getWebContentFullDir() + "\\" + webContentDirInfos[i], true);
+							inputDeployFileInfo.CopyTo(getWebContentFullDir() + "\\" + webContentDirInfos[i].Name, true);
 							installContentProgBar.PerformStep();
 						}
 					}

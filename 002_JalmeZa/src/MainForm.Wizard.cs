@@ -538,6 +538,7 @@ namespace JalmeZa
 				return;
 			}
 			currentTabIndex = tabControl.SelectedIndex;
+			statusLabel.Text = "";
 			enterTab(tabControl.SelectedTab);
 		}
 
@@ -582,6 +583,7 @@ namespace JalmeZa
 				bool installed = installedOk && installer.Operation == Installer.INSTALL_OPERATION;
 				startDescriptionLabel.Text = installed ? "PriviTec is installed. Click the start URL to begin, and choose the shortcuts to create when you finish." : "PriviTec is uninstalled. Click Finish to exit.";
 				privitecStartLinkLabel.Text = installed ? installer.getProductStartPageFullUrl() : "";
+				privitecStartLinkLabel.LinkArea = new LinkArea(0, privitecStartLinkLabel.Text.Length);
 				startUrlLabel.Visible = createShortcutsGroupBox.Visible = installed;
 				createFavoritesShortcutLabel.Visible = createFavoritesShortcutCheckBox.Visible = installed;
 				createDesktopShortcutLabel.Visible = createDesktopShortcutCheckBox.Visible = installed;
