@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using PriviTec;
 using PriviTec.Xml;
@@ -26,7 +29,28 @@ namespace PriviTec.Tests
 
 		public virtual void Dispose()
 		{
+			foreach (Form form in new List<Form>(Forms.open<Form>()))
+			{
+				form.Dispose();
+			}
+			StartForm.Key = null;
 			removeFolder();
+		}
+
+		/// <summary>
+		/// Begins behind the licence gate: the key in force is one the test fills in itself.
+		/// </summary>
+		protected static void behindTheGate(int maxAccounts)
+		{
+			Key key = new Key();
+			key.ProductId = KeyValidator.POCKET_PC_PRODUCT_ID;
+			key.MajorVersion = Build.MajorVersion;
+			key.ExpYear = DateTime.Now.Year - 2000 + 1;
+			key.ExpMonth = 0;
+			key.ExpDay = 1;
+			key.MaxAccounts = maxAccounts;
+			key.LicensedUrl = GetDeviceID.DeviceID;
+			StartForm.Key = key;
 		}
 
 		private static void removeFolder()
@@ -35,6 +59,75 @@ namespace PriviTec.Tests
 			{
 				Directory.Delete(@"\PriviTec", true);
 			}
+		}
+	}
+
+	/// <summary>
+	/// Reaches a form's designer fields and handlers, and answers the message boxes a handler shows.
+	/// </summary>
+	public static class Forms
+	{
+		private const BindingFlags ANY = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+		public static T field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, ANY).GetValue(form);
+		}
+
+		public static void click(object form, string handler)
+		{
+			form.GetType().GetMethod(handler, ANY).Invoke(form, new object[] { form, EventArgs.Empty });
+		}
+
+		public static List<T> open<T>() where T : Form
+		{
+			List<T> forms = new List<T>();
+			foreach (Form form in Application.OpenForms)
+			{
+				if (form is T)
+				{
+					forms.Add((T)form);
+				}
+			}
+			return forms;
+		}
+
+		public static T last<T>() where T : Form
+		{
+			List<T> forms = open<T>();
+			return forms.Count == 0 ? null : forms[forms.Count - 1];
+		}
+
+		/// <summary>
+		/// Runs the action and closes each message box it shows, returning their texts.
+		/// </summary>
+		public static List<string> answeringMessageBoxes(Action action)
+		{
+			List<string> texts = new List<string>();
+			Timer timer = new Timer();
+			timer.Interval = 20;
+			timer.Tick += delegate
+			{
+				foreach (Form form in open<Form>())
+				{
+					if (form.GetType().Name.Equals("MessageBoxForm"))
+					{
+						texts.Add((string)form.GetType().GetField("msgbox_text", ANY).GetValue(form));
+						form.Close();
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			return texts;
 		}
 	}
 
