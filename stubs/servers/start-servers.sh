@@ -29,6 +29,8 @@ stop() {
 }
 if [ "${1:-}" = stop ]; then stop; exit 0; fi
 stop
+# the packages' own services, if their install started them, would hold the ports
+for s in lighttpd vsftpd mariadb; do service "$s" stop >/dev/null 2>&1 || true; done
 mkdir -p "$RUN" /var/run/vsftpd/empty /var/www/html /usr/lib/cgi-bin /InetPub/wwwroot
 
 # the remote host name on another loopback address
