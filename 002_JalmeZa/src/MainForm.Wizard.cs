@@ -583,7 +583,8 @@ namespace JalmeZa
 				bool installed = installedOk && installer.Operation == Installer.INSTALL_OPERATION;
 				startDescriptionLabel.Text = installed ? "PriviTec is installed. Click the start URL to begin, and choose the shortcuts to create when you finish." : "PriviTec is uninstalled. Click Finish to exit.";
 				privitecStartLinkLabel.Text = installed ? installer.getProductStartPageFullUrl() : "";
-				privitecStartLinkLabel.LinkArea = new LinkArea(0, privitecStartLinkLabel.Text.Length);
+				// Mono draws a centred link outside its label
+				privitecStartLinkLabel.TextAlign = ContentAlignment.TopLeft;
 				startUrlLabel.Visible = createShortcutsGroupBox.Visible = installed;
 				createFavoritesShortcutLabel.Visible = createFavoritesShortcutCheckBox.Visible = installed;
 				createDesktopShortcutLabel.Visible = createDesktopShortcutCheckBox.Visible = installed;
