@@ -33,6 +33,12 @@ namespace JalmeZa.Tests
 					Assert.Equal("Product", w.Back());
 				}
 
+				// Uninstall sets the operation
+				w.Get<System.Windows.Forms.RadioButton>("uninstallRadioButton").Checked = true;
+				Assert.Equal("Server", w.Next());
+				Assert.Equal(Installer.UNINSTALL_OPERATION, w.Form.Installer.Operation);
+				Assert.Equal("Product", w.Back());
+
 				// Pocket PC with the .NET Compact Framework goes on to the licence
 				w.Choose("productNameComboBox", 3);
 				w.Choose("productTypeComboBox", 2);
