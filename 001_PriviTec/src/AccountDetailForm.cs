@@ -413,7 +413,8 @@ namespace PriviTec
 			{	//rename the local dir...
 				string localDirFullNameAfterUpdate = account.LocalDirFullName;
 				DirectoryInfo tempInfo = new DirectoryInfo(localDirFullNameBeforeUpdate);
-				tempInfo.MoveTo(localDirFullNameAfterUpdate);
+				if (localDirFullNameAfterUpdate != localDirFullNameBeforeUpdate)
+					tempInfo.MoveTo(localDirFullNameAfterUpdate);
 			}
 			//save the updated account info...
 			account.save();

@@ -154,6 +154,13 @@ namespace PriviTec.Tests
 			Assert.True(File.Exists(@"\PriviTec\1\anne\response.xml"));
 			Assert.Equal("anne", OCAccount.load(@"\PriviTec\1\anne\account.xml").Username);
 
+			// a new password alone leaves the folder where it is
+			Forms.click(loginForm, "editButton_Click");
+			detail = Forms.last<AccountDetailForm>();
+			Forms.field<TextBox>(detail, "passwordTextBox").Text = "changed";
+			Forms.click(detail, "updateButton_Click");
+			Assert.Equal("changed", OCAccount.load(@"\PriviTec\1\anne\account.xml").Password);
+
 			Forms.click(loginForm, "deleteButton_Click");
 			Assert.Empty(loginForm.Accounts);
 			Assert.False(Directory.Exists(@"\PriviTec\1\anne"));

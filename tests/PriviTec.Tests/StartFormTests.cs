@@ -10,64 +10,6 @@ namespace PriviTec.Tests
 {
 	public class StartFormTests : PriviTecFolderTest
 	{
-		/// <summary>
-		/// A licence server that refuses every request, reached as the program's HTTP proxy.
-		/// </summary>
-		private sealed class RefusingLicenceServer : IDisposable
-		{
-			private HttpListener listener = new HttpListener();
-			private IWebProxy oldProxy = WebRequest.DefaultWebProxy;
-			public string RequestUrl;
-
-			public RefusingLicenceServer()
-			{
-				int port = 18000 + new Random().Next(2000);
-				listener.Prefixes.Add("http://*:" + port + "/");
-				listener.Start();
-				listener.BeginGetContext(answer, null);
-				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
-			}
-
-			private void answer(IAsyncResult result)
-			{
-				HttpListenerContext context = listener.EndGetContext(result);
-				RequestUrl = context.Request.RawUrl;
-				byte[] body = Encoding.ASCII.GetBytes("<response status=\"failure\" message=\"No key for you.\"/>");
-				context.Response.ContentType = "text/xml";
-				context.Response.OutputStream.Write(body, 0, body.Length);
-				context.Response.Close();
-			}
-
-			public void Dispose()
-			{
-				WebRequest.DefaultWebProxy = oldProxy;
-				listener.Close();
-			}
-		}
-
-		[Fact]
-		public void WithoutAKeyItAsksForAnEmailRequestsAKeyAndStaysShutWhenRefused()
-		{
-			using (RefusingLicenceServer server = new RefusingLicenceServer())
-			{
-				StartForm start = new StartForm();
-				start.Show();
-				Assert.False(start.checkLicenseFile());
-				Assert.True(Directory.Exists(@"\PriviTec"));
-				Assert.True(Forms.field<TextBox>(start, "emailTextBox").Visible);
-
-				Forms.field<TextBox>(start, "emailTextBox").Text = "pat@example.org";
-				Forms.click(start, "requestButton_Click");
-
-				Assert.Null(StartForm.Key);
-				Assert.Empty(Forms.open<LoginForm>());
-				Assert.Contains("No key for you.", Forms.field<Label>(start, "statusLabel").Text);
-				Assert.Contains("/cgi-bin/PriviTecAdmin/ReqEvalKey.pl?email=pat%40example.org&productName=pocketPc&majorVersion=5&urlToLicense=" + GetDeviceID.DeviceID, server.RequestUrl);
-				Assert.Equal("pat@example.org", File.ReadAllText(Constants.EMAIL_FILE));
-				Assert.False(File.Exists(Constants.LICENSE_FILE));
-			}
-		}
-
 		[Fact]
 		public void AKeyFileThatDoesNotLicenseThisDeviceKeepsTheGateShut()
 		{

@@ -184,7 +184,10 @@ namespace PriviTec.Tests
 				Forms.field<Button>(start, "requestButton").PerformClick();
 
 				Assert.StartsWith("Failed to get a license key. No evaluation key was issued for alice@example.org", Forms.field<Label>(start, "statusLabel").Text);
-				Assert.Contains("alice", File.ReadAllText(vendorHosts.getKeyRequestsLog()));
+				Assert.Contains("email=alice%40example.org&productName=pocketPc&majorVersion=5&urlToLicense=" + GetDeviceID.DeviceID, File.ReadAllText(vendorHosts.getKeyRequestsLog()));
+				Assert.True(Forms.field<TextBox>(start, "emailTextBox").Visible);
+				Assert.Equal("alice@example.org", File.ReadAllText(Constants.EMAIL_FILE));
+				Assert.False(File.Exists(Constants.LICENSE_FILE));
 				Assert.Null(StartForm.Key);
 				Assert.True(start.Visible);
 				Assert.Empty(Forms.open<LoginForm>());
