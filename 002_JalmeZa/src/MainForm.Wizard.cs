@@ -611,6 +611,8 @@ namespace JalmeZa
 			}
 			if (chosen != null && databaseTypeComboBox.Items.Contains(chosen))
 				databaseTypeComboBox.SelectedItem = chosen;
+			else
+				databaseTypeComboBox.Text = "";
 		}
 
 		private void updateUrlLabels()
