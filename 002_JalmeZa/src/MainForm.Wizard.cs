@@ -711,6 +711,9 @@ namespace JalmeZa
 		// Shows what the chosen product installs
 		private void productChanged()
 		{
+			// What was reached with an earlier choice is to be done again
+			for (int i = tabControl.TabPages.IndexOf(productTab) + 1; i < tabControl.TabPages.Count; i++)
+				tabControl.TabPages[i].Enabled = false;
 			try
 			{
 				pickInstaller();
@@ -755,17 +758,13 @@ namespace JalmeZa
 				return;
 			}
 			productChanged();
+			installedOk = false;
+			resetTestIcons();
 			if (installer == null)
 			{
 				showMessage(productNameComboBox.Text + " is not available for " + productTypeComboBox.Text + ". Please select another product or type.");
 				return;
 			}
-
-			// What was reached with an earlier choice is to be done again
-			for (int i = currentTabIndex + 1; i < tabControl.TabPages.Count; i++)
-				tabControl.TabPages[i].Enabled = false;
-			installedOk = false;
-			resetTestIcons();
 
 			if (installer.isWebBrowser() || installer.isMobilePhone())
 			{
