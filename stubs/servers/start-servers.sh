@@ -54,6 +54,8 @@ chown "$PRIVITEC_FTP_USER:" "$PRIVITEC_REMOTE_HOME/httpdocs/index.html"
 cat > "$RUN/lighttpd.conf" <<CONF
 server.modules = ( "mod_access", "mod_alias", "mod_cgi" )
 server.port = 80
+# no kept-alive connections: a client reusing one the server has since closed gets no reply
+server.max-keep-alive-requests = 0
 server.document-root = "/var/www/html"
 server.errorlog = "$RUN/lighttpd-error.log"
 server.pid-file = "$RUN/lighttpd.pid"
