@@ -1,14 +1,14 @@
 using System;
+using System.Security.Cryptography;
 using System.Text;
 
 namespace PriviTec
 {
 	/// <summary>
 	/// Reads a licence key and says whether it licenses this product and version on this device
-	/// today. The key text is Base64 of the packed fields, in Key's order:
-	/// byte 0 product id, byte 1 major version, byte 2 expiry year less 2000, byte 3 expiry month
-	/// (0 for January), byte 4 expiry day, bytes 5-6 maximum accounts (high byte first), then the
-	/// licensed device id (or URL) in ASCII to the end.
+	/// today. The key text is Base64 of the packed fields followed by the vendor's signature over
+	/// them; only a key that the vendor's public key verifies is unpacked, then its product, version,
+	/// device and expiry date are checked.
 	/// </summary>
 	public class KeyValidator
 	{
@@ -20,8 +20,13 @@ namespace PriviTec
 		private const int HEADER_BYTES = 7;
 
 		/// <summary>
+		/// The public half of the vendor's key that signs licence keys (RSA, SHA-1).
+		/// </summary>
+		private const string VENDOR_PUBLIC_KEY = "<RSAKeyValue><Modulus>p0MZokL60/I8CoK04MshE3T1nEeYtUp5mia5wO0OBAYrKFdxC9do9wAke4gyaG9li0KXaSXNKidERTRIa/UhvQinqWLQ1Q/e3zW93SaxlT01QFdsLtjuzxCkI8Nmx8AwQLgnKIt8oJpZhNlnQteH+a02I4SCYs+sfKI2z8E7dl1erJYHxrdUZ+F/KiKD257rzxp6bdixWAKt3lFybcbcTO22o0772O8bzhNvT6E2xv3jR1XHpFVZGn9rhqy5QivTuKaINHad9GmLfK4ir0fL7R+vDPJe2KlbNgIavrkQ5Mf5UZu+qJy2c2DpvBKCyq26snaRQTgqmOCYnUT+48pzTw==</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
+
+		/// <summary>
 		/// Fills the key's fields from its text, when it has one, and sets and returns Valid. A key
-		/// whose text does not unpack is not valid.
+		/// whose text the vendor did not sign, or that does not unpack, is not valid.
 		/// </summary>
 		public static bool validateLicenseKey(Key key)
 		{
@@ -47,10 +52,21 @@ namespace PriviTec
 
 		private static void unpack(Key key)
 		{
-			byte[] packed = Convert.FromBase64String(key.Base64EncodedPackedRaw);
-			if (packed.Length <= HEADER_BYTES)
+			byte[] signed = Convert.FromBase64String(key.Base64EncodedPackedRaw);
+			RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
+			rsa.FromXmlString(VENDOR_PUBLIC_KEY);
+			int signatureBytes = rsa.KeySize / 8;
+			if (signed.Length <= HEADER_BYTES + signatureBytes)
 			{
 				throw new FormatException("The license key is too short.");
+			}
+			byte[] packed = new byte[signed.Length - signatureBytes];
+			byte[] signature = new byte[signatureBytes];
+			Array.Copy(signed, packed, packed.Length);
+			Array.Copy(signed, packed.Length, signature, 0, signatureBytes);
+			if (!rsa.VerifyData(packed, new SHA1CryptoServiceProvider(), signature))
+			{
+				throw new CryptographicException("The license key is not signed by the vendor.");
 			}
 			key.ProductId = packed[0];
 			key.MajorVersion = packed[1];
