@@ -656,6 +656,7 @@ namespace JalmeZa
 			// parsed.
 			responseXml.XmlResolver = null;
 			responseXml.Load(httpResponse.GetResponseStream());
+			httpResponse.Close();
 
 			// The reply must have a "response" element with "status" and "message" attributes; a
 			// missing element makes Item(0) null and the cast throws here. Only the first such

@@ -276,6 +276,7 @@ namespace JalmeZa
 
 			XmlDocument xml = new XmlDocument();
 			xml.Load( response.GetResponseStream() );
+			response.Close();
 
 			XmlElement r = (XmlElement) xml.GetElementsByTagName("response").Item(0);
 

@@ -666,7 +666,8 @@ namespace JalmeZa
 		{
 			try
 			{
-				Process.Start("iexplore.exe", url);
+				// quoted, so that a path's backslashes reach the browser as they are
+				Process.Start("iexplore.exe", "\"" + url + "\"");
 			}
 			catch (Exception e)
 			{

@@ -51,7 +51,9 @@ namespace JalmeZa.Tests
 					closedAfterSubmit = box.IsDisposed;
 					return true;
 				};
-				w.Click("testServerButton");
+				// each report ends its connection: the third is sent as the first
+				for (int i = 0; i < 3; i++)
+					w.Click("testServerButton");
 
 				Assert.Contains("ExceptionDialog: Code: 530 Message: Login incorrect.", w.Messages);
 				Assert.Contains("MessageForm: Please provide your email address for support.", w.Messages);
@@ -65,8 +67,9 @@ namespace JalmeZa.Tests
 			Assert.Contains("password set: True", report);
 			Assert.DoesNotContain("not-the-ftp-password", report);
 			string[] sent = Directory.GetFiles(Path.Combine(VendorStandIns.HostsDir, "reports"));
-			Assert.Single(sent);
-			Assert.Equal("email: tester@mail.example" + Environment.NewLine + Environment.NewLine + report.Trim(), File.ReadAllText(sent[0]));
+			Assert.Equal(3, sent.Length);
+			Array.Sort(sent, StringComparer.Ordinal);
+			Assert.Equal("email: tester@mail.example" + Environment.NewLine + Environment.NewLine + report.Trim(), File.ReadAllText(sent[2]));
 		}
 	}
 }

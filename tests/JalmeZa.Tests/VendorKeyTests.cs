@@ -58,7 +58,9 @@ namespace JalmeZa.Tests
 
 				w.Type("emailTextBox", "tester@mail.example");
 				w.Get<CheckBox>("notifyMeAboutPriviTecUpdatesCheckBox").Checked = true;
-				w.Click("evalKeyButton");
+				// each request ends its connection: the third is answered as the first
+				for (int i = 0; i < 3; i++)
+					w.Click("evalKeyButton");
 
 				Assert.Equal("ExceptionDialog: No evaluation key was issued for tester@mail.example: this licence server is a stand-in and issues no keys.", w.LastMessage);
 				Assert.Equal("Key", w.Tab);

@@ -1,4 +1,6 @@
+using System.IO;
 using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using JalmeZa;
 using Xunit;
@@ -118,6 +120,13 @@ namespace JalmeZa.Tests
 				Assert.Equal(host, installer.getEmailServerName());
 
 				w.Choose("colorSchemeComboBox", 1);
+				// Preview opens the deployed start page, its path whole, in the browser
+				VendorStandIns.Start();
+				File.Delete(VendorStandIns.BrowserLog);
+				w.Click("previewButton");
+				for (int i = 0; i < 50 && !File.Exists(VendorStandIns.BrowserLog); i++)
+					Thread.Sleep(100);
+				Assert.Equal(installer.getDeployWebContentDir() + "\\index.html", File.ReadAllText(VendorStandIns.BrowserLog).Trim());
 				Assert.Equal("License", w.Next());
 				Assert.Equal("green", installer.StyleColorScheme.iconsPath);
 
