@@ -2,11 +2,11 @@
 """Stand-in for IIS with ASP (which cannot be had here) for PriviTec Manager's ASP product.
 
 Serves a web root over HTTP. A request for a deployed .asp file is answered the way that file
-would answer under IIS: privitec_scriptroot_test.asp reports success, privitec_db_loader.asp does
-each database action in the data source its DB_TYPE / DB_CONNECTION constants name. ODBC data
-sources stand in as SQLite files: a DSN name is <data dir>/<name>.db (it must exist: start-servers.sh
-makes the PriviTec DSN), a DSN-less connection string names its file with DBQ= (or Data Source=).
-Other .asp pages are served with their <% %> blocks left out.
+would answer under IIS: privitec_db_loader.asp does each database action in the data source its
+DB_TYPE / DB_CONNECTION constants name; any other page answers what its Response.Write statements
+write. ODBC data sources stand in as SQLite files: a DSN name is <data dir>/<name>.db (it must exist:
+start-servers.sh makes the PriviTec DSN), a DSN-less connection string names its file with DBQ= (or
+Data Source=).
 Usage: iis-standin.py PORT WEBROOT [DATADIR]
 """
 import os, re, sqlite3, sys, urllib.parse
@@ -27,7 +27,7 @@ COLUMNS = {
     "advertise": "advertiseId title url imageUrl".split(),
     "sequence": "name value".split(),
 }
-TYPES = {"text/html": [".html", ".htm", ".asp"], "text/xml": [".xml", ".xsl"], "text/css": [".css"],
+TYPES = {"text/html": [".html", ".htm"], "text/xml": [".xml", ".xsl"], "text/css": [".css"],
          "image/png": [".png"], "image/gif": [".gif"], "image/jpeg": [".jpg"]}
 
 
@@ -42,6 +42,19 @@ def content_type(path):
 def constant(source, name):
     m = re.search(r'CONST\s+%s\s*=\s*"([^"]*)"' % name, source, re.I)
     return m.group(1) if m else ""
+
+
+def written(source):
+    """What the page's Response.Write statements write: their string literals ("" being "),
+    vbCrLf and the CONST values they name, joined by &."""
+    out = ""
+    for expr in re.findall(r"^\s*Response\.Write\s+(.*)$", source, re.M | re.I):
+        for m in re.finditer(r'"((?:[^"]|"")*)"|(\w+)', expr):
+            if m.group(2) is None:
+                out += m.group(1).replace('""', '"')
+            else:
+                out += "\r\n" if m.group(2).lower() == "vbcrlf" else constant(source, m.group(2))
+    return out
 
 
 def open_data_source(db_type, connection):
@@ -136,8 +149,6 @@ class Handler(BaseHTTPRequestHandler):
         if name.endswith(".asp"):
             source = data.decode("latin-1")
             params = dict(urllib.parse.parse_qsl(url.query, keep_blank_values=True))
-            if name == "privitec_scriptroot_test.asp":
-                return self.send(200, "text/xml", response("success").encode())
             if name == "privitec_db_loader.asp":
                 try:
                     db_loader(source, params)
@@ -145,7 +156,8 @@ class Handler(BaseHTTPRequestHandler):
                 except Exception as e:
                     body = response("failure", str(e))
                 return self.send(200, "text/xml", body.encode())
-            data = re.sub(r"<%.*?%>", "", source, flags=re.S).encode("latin-1")
+            ctype = re.search(r'Response\.ContentType\s*=\s*"([^"]*)"', source, re.I)
+            return self.send(200, ctype.group(1) if ctype else "text/html", written(source).encode("latin-1"))
         self.send(200, content_type(path), data)
 
     def send(self, code, ctype, body):

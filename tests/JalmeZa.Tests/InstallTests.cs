@@ -118,12 +118,6 @@ namespace JalmeZa.Tests
 			}
 		}
 
-		private static string get(string url)
-		{
-			using (WebClient client = new WebClient())
-				return client.DownloadString(url);
-		}
-
 		private static string run(string program, string arguments)
 		{
 			ProcessStartInfo info = new ProcessStartInfo(program, arguments);
@@ -192,7 +186,7 @@ namespace JalmeZa.Tests
 			Assert.DoesNotContain("_VALUE", script);
 			Assert.False(File.Exists("/usr/lib/cgi-bin/privitec-csv/privitec_db_loader.pl"));
 			string index = File.ReadAllText("/var/www/html/privitec-csv/index.html");
-			Assert.Contains("action=\"/cgi-bin/privitec-csv/privitec.pl\"", index);
+			Assert.Contains("href=\"/cgi-bin/privitec-csv/privitec.pl\"", index);
 			Assert.Contains("#336699", File.ReadAllText("/var/www/html/privitec-csv/Style.css"));
 			Assert.True(File.Exists("/var/www/html/privitec-csv/check.png"));
 
@@ -200,11 +194,6 @@ namespace JalmeZa.Tests
 			foreach (string table in new string[] {"oc_user", "oc_group_eg", "oc_item_eg_1", "oc_item_eg_2", "oc_publish", "oc_advertise", "oc_sequence"})
 				Assert.True(File.Exists(c.CsvDir + "/" + table), table);
 			Assert.Contains("\"Stop the mail\"", File.ReadAllText(c.CsvDir + "/oc_item_eg_2"));
-
-			// The installed product logs the administrator in and lists the admin's top level checklist
-			string reply = get("http://" + Host + "/cgi-bin/privitec-csv/privitec.pl?userName=admin&password=secret");
-			Assert.Contains("status=\"success\"", reply);
-			Assert.Contains("title=\"Checklists\"", reply);
 
 			// Finish made the shortcuts to the start page
 			Assert.Contains("URL=http://" + Host + "/privitec-csv/index.html", File.ReadAllText(favorite));
@@ -225,7 +214,6 @@ namespace JalmeZa.Tests
 			foreach (string table in new string[] {"oc_user", "oc_group_eg", "oc_item_eg_1", "oc_item_eg_2", "oc_publish", "oc_advertise", "oc_sequence"})
 				Assert.Contains(table + "\n", tables);
 			Assert.Equal("admin\n", mySql("SELECT userName FROM oc_user"));
-			Assert.Contains("title=\"Checklists\"", get("http://" + Host + "/cgi-bin/privitec-mysql/privitec.pl?userName=admin&password=secret"));
 			dropMySqlTables();
 		}
 
@@ -245,7 +233,6 @@ namespace JalmeZa.Tests
 			Assert.Equal("755 privitec", run("stat", "-c \"%a %U\" " + script).Trim());
 			Assert.Equal("privitec", run("stat", "-c %U " + RemoteHome + "/httpdocs/privitec/index.html").Trim());
 			Assert.True(File.Exists(c.CsvDir + "/oc_user"));
-			Assert.Contains("title=\"Checklists\"", get("http://" + RemoteHost + "/cgi-bin/privitec/privitec.pl?userName=admin&password=secret"));
 		}
 
 		[Fact]

@@ -1,5 +1,5 @@
 <?xml version="1.0" encoding="UTF-8"?>
-<!-- Stand-in for the PriviTec Web stylesheet, which is the vendor's: shows a login reply's checklists. -->
+<!-- Stand-in for the PriviTec Web stylesheet, which is the vendor's: shows the script's reply. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
 <xsl:param name="stylesheetBase"></xsl:param>
 <xsl:template match="/response">
@@ -8,10 +8,7 @@
 <body>
 <!-- LOGO_IMAGE_TAG -->
 <h1>PriviTec Web</h1>
-<p><xsl:value-of select="@user"/><xsl:value-of select="@message"/></p>
-<table class="list">
-<xsl:for-each select="group"><tr class="even"><td><xsl:value-of select="@title"/></td><td><xsl:value-of select="@description"/></td></tr></xsl:for-each>
-</table>
+<p><xsl:value-of select="@message"/></p>
 <p><a href="CGI_BASE_REL_URL">Scripts</a></p>
 </body>
 </html>
