@@ -12,7 +12,6 @@ namespace PriviTec
 	{
 		private Item item;
 		private LoginForm loginForm;
-		private ChecklistForm checklistForm;
 
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem fileMenuItem;
@@ -40,7 +39,6 @@ namespace PriviTec
 		{
 			this.item = item;
 			this.loginForm = loginForm;
-			this.checklistForm = checklistForm;
 
 			InitializeComponent();
 

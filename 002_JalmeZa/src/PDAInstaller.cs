@@ -26,29 +26,14 @@ namespace JalmeZa
 		{
 		}
 
-		public string getProcessorType()
-		{
-			return processorType;
-		}
-
 		public void setProcessorType(string processorType)
 		{
 			this.processorType = processorType;
 		}
 
-		public string getMyDocumentsDir()
-		{
-			return myDocumentsDir;
-		}
-
 		public void setMyDocumentsDir(string myDocumentsDir)
 		{
 			this.myDocumentsDir = myDocumentsDir;
-		}
-
-		public bool getNetCfInstalled()
-		{
-			return netCfInstalled;
 		}
 
 		public void setNetCfInstalled(bool netCfInstalled)

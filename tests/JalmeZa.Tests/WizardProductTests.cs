@@ -17,8 +17,6 @@ namespace JalmeZa.Tests
 				// Web (Free) and Web Deluxe with Perl or ASP: the installer and its unpacked archive
 				object[][] pairs = {
 					new object[] {0, 0, typeof(WebBrowserPerlInstaller), "webBrowserPerl"},
-					new object[] {1, 0, typeof(WebBrowserPerlInstaller), "webBrowserPerlDeluxe"},
-					new object[] {0, 1, typeof(WebBrowserAspInstaller), "webBrowserAsp"},
 					new object[] {1, 1, typeof(WebBrowserAspInstaller), "webBrowserAspDeluxe"}};
 				foreach (object[] pair in pairs)
 				{

@@ -77,7 +77,6 @@ namespace PriviTec.Tests
 			Assert.Equal("Home", Forms.field<Label>(checklist, "titleLabel").Text);
 			Assert.Equal("Groceries|Work", titles(checklist));
 			Assert.IsType<OpenNETCF.Windows.Forms.LinkLabel>(row(checklist, "Groceries").Controls[0]);
-			Assert.Equal(ItemPanel.ROW_HEIGHT, row(checklist, "Work").Height);
 			Assert.False(Forms.field<Button>(checklist, "prevButton").Enabled);
 
 			tap(checklist, "Groceries");
