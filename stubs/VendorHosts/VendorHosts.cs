@@ -7,7 +7,7 @@
 //       the support desk; keeps each posted report in reports/, refuses a report without an email.
 //   downloads.example  /netcf/<.NET Compact Framework CAB file>: a blank placeholder file.
 //   any other host: forwarded as a plain proxy would.
-// Usage: VendorHosts.exe [port] [data folder]
+// Usage: VendorHosts.exe [port] [data folder]; the data folder is the program's own by default
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -212,7 +212,7 @@ namespace VendorHosts
 		public static void Main(string[] args)
 		{
 			int port = args.Length > 0 ? int.Parse(args[0]) : 8119;
-			string dataDir = args.Length > 1 ? args[1] : ".";
+			string dataDir = args.Length > 1 ? args[1] : AppDomain.CurrentDomain.BaseDirectory;
 			VendorHostsServer server = new VendorHostsServer(port, dataDir);
 			server.start();
 			Console.WriteLine("Vendor hosts stand-in on port " + port + ", data in " + Path.GetFullPath(dataDir));
