@@ -120,7 +120,7 @@ namespace PriviTec
                     }
                     // IsLinked is tested first so SubItems is read only on linked items, where it
                     // was just set.
-                    if (!item.IsLinked || ViewEmptyLists || item.SubItems.Length > 0)
+                    if (!item.IsLinked || viewEmptyLists || item.SubItems.Length > 0)
                     {
                         visibleItems.Add(item);
                         if (viewSubItems && item.IsLinked)

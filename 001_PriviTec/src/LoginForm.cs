@@ -113,10 +113,13 @@ namespace PriviTec
 						Stream responseStream = responseFile.OpenRead();
 						XmlReader responseReader = new XmlTextReader(responseStream);
 						XmlDocument responseDoc = new XmlDocument();
-						responseDoc.Load( responseReader );
+						try {
+							responseDoc.Load( responseReader );
+						} finally {
+							responseReader.Close();
+							responseStream.Close();
+						}
 						acct.Response = new PriviTec.Xml.Response( responseDoc.DocumentElement, acct );
-						responseReader.Close();
-						responseStream.Close();
 					}
 					ChangeGroup changeGroup = new ChangeGroup(acct);
 					changeGroup.loadChanges();
@@ -624,14 +627,17 @@ namespace PriviTec
 				Stream s = postResponse.GetResponseStream();
 				XmlReader reader = new XmlTextReader(s);
 				XmlDocument doc = new XmlDocument();
-				doc.Load(reader);
+				try {
+					doc.Load(reader);
+				} finally {
+					reader.Close();
+					postResponse.Close();
+				}
 				PriviTec.Xml.Response response = new PriviTec.Xml.Response( doc.DocumentElement, nextAccount );
-				reader.Close();
-				postResponse.Close();
 				if( !response.Status.Equals("success") ) {
 					MessageBox.Show( "Failed to sync " + nextAccount.ToString() + ". " + response.Message );
 				} else {
-					XmlTextWriter writer = new XmlTextWriter(nextAccount.LocalDirFullName+@"\response.xml",Encoding.ASCII);
+					XmlTextWriter writer = new XmlTextWriter(nextAccount.LocalDirFullName+@"\response.xml",Encoding.UTF8);
 					doc.Save( writer );
 					writer.Flush(); writer.Close();
 					FileInfo changesFile = new FileInfo(nextAccount.LocalDirFullName+@"\changes.xml");

@@ -106,7 +106,7 @@ namespace PriviTec
 		public void save()
 		{
 			this.getOrCreateLocalDir();
-			XmlTextWriter xw = new XmlTextWriter(this.LocalDirFullName + @"\account.xml", Encoding.ASCII);
+			XmlTextWriter xw = new XmlTextWriter(this.LocalDirFullName + @"\account.xml", Encoding.UTF8);
 			xw.WriteStartDocument(true);
 			xw.WriteStartElement("account");
 			xw.WriteAttributeString("username", this.username);

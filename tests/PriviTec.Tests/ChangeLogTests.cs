@@ -74,11 +74,20 @@ namespace PriviTec.Tests
 		}
 
 		[Fact]
-		public void NoLogReadsAsNoChanges()
+		public void NoLogAndAFreshLogReadAsNoChangesAndAFreshLogReadsWhatIsAppended()
 		{
 			OCAccount account = Sample.savedAccount(0, "alice");
 			Assert.Empty(new ChangeGroup(account).loadChanges());
 			Assert.False(account.IsChanged);
+
+			ChangeGroup log = new ChangeGroup(account);
+			log.startSave();
+			Assert.Empty(log.loadChanges());
+			Item cream = InsertItemChange.addItemInResponse(account.Response, "2", "Crème fraîche", "", "Dairy", "0", -1, -1, "", "1", "0", "0", "1");
+			log.appendChange(new InsertItemChange(cream, "1,2", -1, -1, cream.ItemIdInt));
+			ArrayList loaded = new ChangeGroup(account).loadChanges();
+			Assert.Single(loaded);
+			Assert.Equal("Crème fraîche", ((Change)loaded[0]).getItemTitle());
 		}
 	}
 }

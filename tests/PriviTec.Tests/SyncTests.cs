@@ -99,12 +99,19 @@ namespace PriviTec.Tests
 
 			OCAccount alice = accounts[0];
 			checkItem(alice, "2", "1");
+			Item rose = InsertItemChange.addItemInResponse(alice.Response, "2", "Rosé vine", "", "Outside", "0", -1, -1, "", "1", "0", "0", "1");
+			new ChangeGroup(alice).appendChange(new InsertItemChange(rose, "1,2", -1, -1, rose.ItemIdInt));
 			Assert.True(alice.IsChanged);
 			select(alice);
 			Assert.Empty(sync());
 			Assert.False(File.Exists(alice.LocalDirFullName + @"\changes.xml"));
 			Assert.False(alice.IsChanged);
 			Assert.True(alice.Response.List.getGroup("2").getItem("1").IsChecked);
+			// the saved reply keeps the accented title for the next start
+			LoginForm next = new LoginForm();
+			next.loadInstallationsAndAccounts();
+			Assert.Equal("Rosé vine", ((OCAccount) next.Accounts[loginForm.Accounts.IndexOf(alice)]).Response.List.getGroup("2").getItem(rose.ItemId).Title);
+			next.Dispose();
 
 			// the checklist opens on the server's list
 			Forms.click(loginForm, new string[] { "accout0LinkLabel_LinkClicked", "account1LinkLabel_LinkClicked" }[loginForm.Accounts.IndexOf(alice)]);

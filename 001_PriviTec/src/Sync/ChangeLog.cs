@@ -124,7 +124,7 @@ namespace PriviTec.Sync
 			// FileMode.Create truncates any existing log, so startSave discards all recorded
 			// changes.
 			fileStream = new FileStream(ChangesFile, FileMode.Create);
-			return new XmlTextWriter(fileStream, Encoding.ASCII);
+			return new XmlTextWriter(fileStream, new UTF8Encoding(false));
 		}
 
 		private XmlTextWriter getAppendWriter()
@@ -132,7 +132,7 @@ namespace PriviTec.Sync
 			// Each append opens a separate stream, and closing the writer closes that stream too.
 			// It is not kept in fileStream.
 			FileStream fs = new FileStream(ChangesFile, FileMode.Append);
-			return new XmlTextWriter(fs, Encoding.ASCII);
+			return new XmlTextWriter(fs, new UTF8Encoding(false));
 		}
 
 		public String ChangesFile
@@ -151,9 +151,9 @@ namespace PriviTec.Sync
 		{
 			XmlTextWriter xw = getNewWriter();
 			xw.WriteStartDocument(true);
-			xw.WriteStartElement("changeGroup");
+			// Written raw: the writer completes the tag of an element it starts only when it closes it.
+			xw.WriteRaw("<changeGroup>");
 			xw.Flush();
-			xw.Close();
 			closeFileStream();
 		}
 
@@ -191,16 +191,19 @@ namespace PriviTec.Sync
 			if(fi.Exists)
 			{
 				FileStream input = fi.OpenRead();
-				// A second declaration and opening tag are prepended. This line must stay in step
-				// with how startSave writes the file's own header.
-				byte[] byteBefore = Encoding.ASCII.GetBytes("<?xml version=\"1.0\" encoding=\"us-ascii\" standalone=\"yes\" ?>\n<changeGroup>");
+				// A declaration and opening tag are prepended, the header that startSave writes.
+				byte[] byteBefore = Encoding.ASCII.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\" standalone=\"yes\" ?>\n<changeGroup>");
 				byte[] middle = new byte[input.Length];
 				// A single Read is assumed to fill the whole buffer. The file length is cast to
 				// int, which limits the log to 2 GB.
 				input.Read(middle, 0, middle.Length);
+				input.Close();
+				// A log begun by startSave holds that header already.
+				if (Encoding.UTF8.GetString(middle).StartsWith("<?xml"))
+					byteBefore = new byte[0];
 				byte[] byteAfter = Encoding.ASCII.GetBytes("</changeGroup>");
 
-				int length = byteBefore.Length + (int) input.Length + byteAfter.Length;
+				int length = byteBefore.Length + middle.Length + byteAfter.Length;
 				MemoryStream ms = new MemoryStream(length);
 
 				ms.Write(byteBefore, 0, byteBefore.Length);
@@ -222,7 +225,6 @@ namespace PriviTec.Sync
 					}
 				}
 				xr.Close();
-				input.Close();
 			}
 			return changes;
 		}
