@@ -195,7 +195,7 @@ namespace JalmeZa
 			if (getDbConnectInfo() != null)
 			{
 				Regex rx =	new Regex("DB_CONNECTION_VALUE");	// we should always find 
-				s	=	rx.Replace(s, getDbConnectInfo());
+				s	=	rx.Replace(s, getDbConnectInfo().Replace("$", "$$"));
 			}
 
 

@@ -47,7 +47,7 @@ namespace JalmeZa
 				di.Create();
 			}
 
-			HttpWebRequest httpWReq = (HttpWebRequest) HttpWebRequest.Create("http://downloads.example/netcf/" + fileName);
+			HttpWebRequest httpWReq = (HttpWebRequest) HttpWebRequest.Create(url);
 			Stream	stream = httpWReq.GetResponse().GetResponseStream();
 
 			byte[] readBuff = new Byte[10240];

@@ -634,36 +634,45 @@ namespace JalmeZa
 			// Trimming drops the trailing CRLF lines that every report entry and section adds.
 			request.Append(System.Web.HttpUtility.UrlEncode(reportValueTextBox.Text.Trim()));
 
-			string url = "http://www.support-vendor.example/cgi-bin/PriviTecAdmin/ReqSupport.pl";
-			System.Net.HttpWebRequest httpRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
-			httpRequest.ContentType = "application/x-www-form-urlencoded";
-			httpRequest.Method = "POST";
+			// Offline, an error status or a reply that is not the expected XML is a failed submit.
+			string responseStatus;
+			try
+			{
+				string url = "http://www.support-vendor.example/cgi-bin/PriviTecAdmin/ReqSupport.pl";
+				System.Net.HttpWebRequest httpRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
+				httpRequest.ContentType = "application/x-www-form-urlencoded";
+				httpRequest.Method = "POST";
 
-			byte[] data = System.Text.Encoding.ASCII.GetBytes(request.ToString());
-			// Content-Length has to be set before the request stream is opened; after that the
-			// headers are already fixed.
-			httpRequest.ContentLength = data.Length;
-			System.IO.Stream stream = httpRequest.GetRequestStream();
-			stream.Write(data, 0, data.Length);
-			// The body has to be complete and the stream closed before GetResponse sends the
-			// request.
-			stream.Close();
+				byte[] data = System.Text.Encoding.ASCII.GetBytes(request.ToString());
+				// Content-Length has to be set before the request stream is opened; after that the
+				// headers are already fixed.
+				httpRequest.ContentLength = data.Length;
+				System.IO.Stream stream = httpRequest.GetRequestStream();
+				stream.Write(data, 0, data.Length);
+				// The body has to be complete and the stream closed before GetResponse sends the
+				// request.
+				stream.Close();
 
-			System.Net.HttpWebResponse httpResponse = (System.Net.HttpWebResponse)httpRequest.GetResponse();
+				System.Net.HttpWebResponse httpResponse = (System.Net.HttpWebResponse)httpRequest.GetResponse();
 			
-			XmlDocument responseXml = new XmlDocument();
-			// With no resolver, a DTD or external entity in the reply is not fetched while it is
-			// parsed.
-			responseXml.XmlResolver = null;
-			responseXml.Load(httpResponse.GetResponseStream());
-			httpResponse.Close();
+				XmlDocument responseXml = new XmlDocument();
+				// With no resolver, a DTD or external entity in the reply is not fetched while it is
+				// parsed.
+				responseXml.XmlResolver = null;
+				responseXml.Load(httpResponse.GetResponseStream());
+				httpResponse.Close();
 
-			// The reply must have a "response" element with "status" and "message" attributes; a
-			// missing element makes Item(0) null and the cast throws here. Only the first such
-			// element is read.
-			XmlElement responseElement = (XmlElement)responseXml.GetElementsByTagName("response").Item(0);
-			string responseStatus = responseElement.GetAttribute("status");
-			string responseMessage = responseElement.GetAttribute("message");
+				// The reply must have a "response" element with "status" and "message" attributes; a
+				// missing element makes Item(0) null, and reading its status throws. Only the first
+				// such element is read.
+				XmlElement responseElement = (XmlElement)responseXml.GetElementsByTagName("response").Item(0);
+				responseStatus = responseElement.GetAttribute("status");
+				string responseMessage = responseElement.GetAttribute("message");
+			}
+			catch (Exception)
+			{
+				responseStatus = "";
+			}
 
 			// Any status other than exactly "success", empty included, is treated as failure and
 			// the dialog stays open so the report can still be copied by hand.
@@ -681,8 +690,7 @@ namespace JalmeZa
 				this.Dispose();
 			}
 			
-			// Only reached when no call above throws; the cursor is restored whether or not the
-			// submit succeeded.
+			// The cursor is restored whether or not the submit succeeded.
 			Cursor.Current = oldCueseor;
 		}
 

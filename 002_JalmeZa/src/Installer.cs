@@ -1339,6 +1339,7 @@ namespace JalmeZa
 			{
 				ftpClient = new FtpClient();
 				ftpClient.setRemoteHost(getFtpServer());
+				ftpClient.setRemotePort(getFtpPort());
 				ftpClient.setRemoteUser(getFtpUser());
 				ftpClient.setRemotePass(getFtpPassword());
 
@@ -1487,7 +1488,7 @@ namespace JalmeZa
 			setStatus("Configuring test script ...");
 
 			// Read in script test
-			System.IO.FileStream fileStream = new FileStream(System.AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\test\" + getScriptTestFileName(), FileMode.Open, FileAccess.ReadWrite);
+			System.IO.FileStream fileStream = new FileStream(System.AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\test\" + getScriptTestFileName(), FileMode.Open, FileAccess.Read);
 			int numBytesToRead = (int) fileStream.Length;
 			byte[] bytes = new Byte[numBytesToRead];
 			fileStream.Read(bytes, 0, numBytesToRead);
@@ -1763,7 +1764,7 @@ namespace JalmeZa
 		public void deployDbLoader()
 		{
 			// Read in the db loader
-			System.IO.FileStream fileStream = new FileStream(System.AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\db\" + getDbLoaderFileName(), FileMode.Open, FileAccess.ReadWrite);
+			System.IO.FileStream fileStream = new FileStream(System.AppDomain.CurrentDomain.BaseDirectory.ToString() + @"\db\" + getDbLoaderFileName(), FileMode.Open, FileAccess.Read);
 			int numBytesToRead = (int) fileStream.Length;
 			byte[] bytes = new Byte[numBytesToRead];
 			fileStream.Read(bytes, 0, numBytesToRead);

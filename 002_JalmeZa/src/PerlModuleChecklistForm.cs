@@ -593,9 +593,16 @@ namespace JalmeZa
 
         private void installMissingPerlModulesLinkLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            // Starts Internet Explorer by executable name rather than the default browser, so it
-            // relies on iexplore.exe being resolvable on this machine.
-            System.Diagnostics.Process.Start("iexplore.exe", "http://www.vendor.example/products/MissingPerlModules.aspx");
+            // Starts Internet Explorer by executable name rather than the default browser; where
+            // iexplore.exe cannot be started, the address is shown to open by hand.
+            try
+            {
+                System.Diagnostics.Process.Start("iexplore.exe", "http://www.vendor.example/products/MissingPerlModules.aspx");
+            }
+            catch (Exception ex)
+            {
+                new MessageForm(ex.Message + " Open http://www.vendor.example/products/MissingPerlModules.aspx in your web browser.").ShowDialog(this);
+            }
         }
 	}
 }

@@ -25,6 +25,11 @@ namespace PrimeSense.NITE.Net.FTP
 			this.remoteHost = remoteHost;
 		}
 
+		public void setRemotePort(int remotePort)
+		{
+			client.Port = remotePort;
+		}
+
 		public void setRemoteUser(string remoteUser)
 		{
 			this.remoteUser = remoteUser;

@@ -3,7 +3,7 @@
 #   lighttpd with CGI (Perl with DBD::CSV and DBD::mysql), vsftpd, MariaDB, and the IIS/ASP stand-in (iis-standin.py).
 # This machine's host name (local path):   web root /var/www/html, CGI-BIN /usr/lib/cgi-bin at http://<host>/cgi-bin/.
 # $PRIVITEC_REMOTE_HOST (remote path):     a hosts entry on another loopback address, so the installer goes over FTP;
-#                                          FTP user $PRIVITEC_FTP_USER, home $PRIVITEC_REMOTE_HOME with httpdocs/ and cgi-bin/.
+#                                          FTP port $PRIVITEC_FTP_PORT, user $PRIVITEC_FTP_USER, home $PRIVITEC_REMOTE_HOME with httpdocs/ and cgi-bin/.
 # MariaDB:                                 database $PRIVITEC_MYSQL_DB, user and password $PRIVITEC_MYSQL_USER / $PRIVITEC_MYSQL_PASSWORD.
 # IIS stand-in:                            http://<host>:$PRIVITEC_IIS_PORT/ serving /InetPub/wwwroot (\InetPub\wwwroot with MONO_IOMAP),
 #                                          ODBC data source (DSN) "PriviTec" = /InetPub/odbc/PriviTec.db.
@@ -16,6 +16,7 @@ RUN=/tmp/privitec-servers
 : "${PRIVITEC_REMOTE_ADDR:=127.0.0.2}"
 : "${PRIVITEC_FTP_USER:=privitec}"
 : "${PRIVITEC_FTP_PASSWORD:=privitec-ftp}"
+: "${PRIVITEC_FTP_PORT:=2121}"
 : "${PRIVITEC_REMOTE_HOME:=/srv/privitec-remote}"
 : "${PRIVITEC_MYSQL_DB:=privitec}"
 : "${PRIVITEC_MYSQL_USER:=privitec}"
@@ -23,7 +24,7 @@ RUN=/tmp/privitec-servers
 : "${PRIVITEC_IIS_PORT:=8081}"
 
 stop() {
-	for p in lighttpd vsftpd mariadb iis; do
+	for p in lighttpd vsftpd vsftpd-remote mariadb iis; do
 		if [ -f "$RUN/$p.pid" ]; then kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true; rm -f "$RUN/$p.pid"; fi
 	done
 }
@@ -77,10 +78,14 @@ alias.url = ( "/cgi-bin/" => "/usr/lib/cgi-bin/" )
 CONF
 lighttpd -f "$RUN/lighttpd.conf"
 
-# vsftpd on port 21 (Installer.getFtpClient sets no port); no chroot, so absolute paths work too
-cat > "$RUN/vsftpd.conf" <<CONF
+# vsftpd: port 21 on this machine's loopback address (the manual FTP check), and port $PRIVITEC_FTP_PORT
+# on the remote host's address (set on the wizard's FTP tab); no chroot, so absolute paths work too
+for ftp in "vsftpd 127.0.0.1 21 40000" "vsftpd-remote $PRIVITEC_REMOTE_ADDR $PRIVITEC_FTP_PORT 40101"; do
+	set -- $ftp
+	cat > "$RUN/$1.conf" <<CONF
 listen=YES
-listen_port=21
+listen_address=$2
+listen_port=$3
 anonymous_enable=NO
 local_enable=YES
 write_enable=YES
@@ -91,13 +96,14 @@ secure_chroot_dir=/var/run/vsftpd/empty
 seccomp_sandbox=NO
 isolate=NO
 isolate_network=NO
-pasv_min_port=40000
-pasv_max_port=40100
+pasv_min_port=$4
+pasv_max_port=$(($4 + 99))
 ssl_enable=NO
 background=NO
 CONF
-vsftpd "$RUN/vsftpd.conf" > "$RUN/vsftpd.log" 2>&1 &
-echo $! > "$RUN/vsftpd.pid"
+	vsftpd "$RUN/$1.conf" > "$RUN/$1.log" 2>&1 &
+	echo $! > "$RUN/$1.pid"
+done
 
 # MariaDB with the database and user the MySQL tab names
 mkdir -p /run/mysqld && chown mysql: /run/mysqld
@@ -132,4 +138,4 @@ for i in $(seq 1 20); do
 	curl -s -o /dev/null "http://$(hostname):80/" && curl -s -o /dev/null "http://$(hostname):$PRIVITEC_IIS_PORT/" && break
 	sleep 0.5
 done
-echo "servers started: http://$(hostname)/ (CGI-BIN /cgi-bin/), http://$PRIVITEC_REMOTE_HOST/ over FTP user $PRIVITEC_FTP_USER, MariaDB database $PRIVITEC_MYSQL_DB, IIS stand-in http://$(hostname):$PRIVITEC_IIS_PORT/"
+echo "servers started: http://$(hostname)/ (CGI-BIN /cgi-bin/), http://$PRIVITEC_REMOTE_HOST/ over FTP port $PRIVITEC_FTP_PORT user $PRIVITEC_FTP_USER, MariaDB database $PRIVITEC_MYSQL_DB, IIS stand-in http://$(hostname):$PRIVITEC_IIS_PORT/"

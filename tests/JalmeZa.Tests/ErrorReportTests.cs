@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Windows.Forms;
 using Xunit;
 
@@ -13,6 +14,7 @@ namespace JalmeZa.Tests
 			VendorStandIns.Start();
 			string report = null;
 			bool openAfterSubmitWithoutEmail = false;
+			bool openAfterSubmitOffline = false;
 			bool closedAfterSubmit = false;
 			using (WizardDriver w = new WizardDriver())
 			{
@@ -32,6 +34,7 @@ namespace JalmeZa.Tests
 				w.Type("cgiBinDirTextBox", "cgi-bin");
 				w.Next();
 				Assert.Equal("FTP", w.Next());
+				w.Type("ftpPortTextBox", "2121");
 				w.Type("ftpUserTextBox", "privitec");
 				w.Type("ftpPasswordTextBox", "not-the-ftp-password");
 				Assert.Equal("Test", w.Next());
@@ -47,6 +50,12 @@ namespace JalmeZa.Tests
 					submit.PerformClick();
 					openAfterSubmitWithoutEmail = !box.IsDisposed;
 					email.Text = "tester@mail.example";
+					// offline: nothing answers at the proxy's address
+					IWebProxy proxy = WebRequest.DefaultWebProxy;
+					WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1/");
+					submit.PerformClick();
+					WebRequest.DefaultWebProxy = proxy;
+					openAfterSubmitOffline = !box.IsDisposed;
 					submit.PerformClick();
 					closedAfterSubmit = box.IsDisposed;
 					return true;
@@ -58,7 +67,9 @@ namespace JalmeZa.Tests
 				Assert.Contains("ExceptionDialog: Code: 530 Message: Login incorrect.", w.Messages);
 				Assert.Contains("MessageForm: Please provide your email address for support.", w.Messages);
 				Assert.Contains("MessageForm: Successfully sent request for Support. You will receive a copy of the request at tester@mail.example.", w.Messages);
+				Assert.Contains("MessageForm: Failed to submit report for Support. Please copy the content of the report and email to support@support-vendor.example", w.Messages);
 				Assert.True(openAfterSubmitWithoutEmail);
+				Assert.True(openAfterSubmitOffline);
 				Assert.True(closedAfterSubmit);
 			}
 

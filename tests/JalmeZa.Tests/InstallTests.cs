@@ -68,6 +68,7 @@ namespace JalmeZa.Tests
 			if (c.FtpPassword != null)
 			{
 				Assert.Equal("FTP", w.Next());
+				w.Type("ftpPortTextBox", "2121");
 				w.Type("ftpUserTextBox", "privitec");
 				w.Type("ftpPasswordTextBox", c.FtpPassword);
 			}

@@ -29,6 +29,21 @@ namespace JalmeZa.Tests
 				string[] opened = File.ReadAllLines(VendorStandIns.BrowserLog);
 				Array.Sort(opened, StringComparer.Ordinal);
 				Assert.Equal(new string[] { "http://www.vendor.example/products/help/Product.aspx", "http://www.vendor.example/products/help/ProductsAndTypes.aspx" }, opened);
+
+				// with no browser to start, the module checklist's link shows its address
+				string path = Environment.GetEnvironmentVariable("PATH");
+				Environment.SetEnvironmentVariable("PATH", "/nonexistent");
+				try
+				{
+					link = (LinkLabel) new PerlModuleChecklistForm().Controls.Find("installMissingPerlModulesLinkLabel", true)[0];
+					typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+				}
+				finally
+				{
+					Environment.SetEnvironmentVariable("PATH", path);
+				}
+				Assert.EndsWith("Open http://www.vendor.example/products/MissingPerlModules.aspx in your web browser.", w.LastMessage);
 			}
 		}
 	}

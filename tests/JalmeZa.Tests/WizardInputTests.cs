@@ -66,12 +66,12 @@ namespace JalmeZa.Tests
 
 				w.Type("ftpPortTextBox", "twenty-one");
 				refused(w, "FTP", "FTP port must be a number");
-				w.Type("ftpPortTextBox", "21");
+				w.Type("ftpPortTextBox", "2121");
 				refused(w, "FTP", "FTP user and password are required.");
 				w.Type("ftpUserTextBox", "privitec");
 				w.Type("ftpPasswordTextBox", "privitec-ftp");
 				Assert.Equal("Test", w.Next());
-				Assert.Equal(21, installer.getFtpPort());
+				Assert.Equal(2121, installer.getFtpPort());
 				Assert.Equal("privitec", installer.getFtpUser());
 
 				// The database types come from the server test

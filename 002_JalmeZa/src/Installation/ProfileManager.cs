@@ -22,8 +22,12 @@ namespace JalmeZa.Installation {
                 try {
                     XmlSerializer s = new XmlSerializer(typeof(Profile));
                     TextWriter w = new StreamWriter(filePath);
-                    s.Serialize(w, profile);
-                    w.Close();
+                    try {
+                        s.Serialize(w, profile);
+                    }
+                    finally {
+                        w.Close();
+                    }
                 }
                 catch (Exception e) {
                     Console.WriteLine("Exception occurred during saving of profile. " + e.Message);
@@ -36,10 +40,13 @@ namespace JalmeZa.Installation {
         /// </summary>
         public static Profile load(string file) {
             XmlSerializer s = new XmlSerializer(typeof(Profile));
-            FileStream fs = new FileStream(file, FileMode.Open);
-            Profile profile = (Profile) s.Deserialize(fs);
-            fs.Close();
-            return profile;
+            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read);
+            try {
+                return (Profile) s.Deserialize(fs);
+            }
+            finally {
+                fs.Close();
+            }
         }
 	} // end of class
 } // end of package
