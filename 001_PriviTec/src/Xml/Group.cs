@@ -214,16 +214,16 @@ namespace PriviTec.Xml
             this.response = response;
             // Every attribute read here is required: a missing one makes the indexer return null
             // and the Value access throws NullReferenceException.
-            this.groupId = ((XmlNode)element.Attributes["groupId"]).Value;
-            this.groupIndexed = ((XmlNode)element.Attributes["groupIndexed"]).Value;
-            this.title = ((XmlNode)element.Attributes["title"]).Value;
-            this.description = ((XmlNode)element.Attributes["description"]).Value;
-            this.toplevel = ((XmlNode)element.Attributes["toplevel"]).Value;
-            this.numItems = ((XmlNode)element.Attributes["numItems"]).Value;
-            this.numIncludedItems = ((XmlNode)element.Attributes["numIncludedItems"]).Value;
-            this.numItemsLeft = ((XmlNode)element.Attributes["numItemsLeft"]).Value;
-            this.lastItemId = ((XmlNode)element.Attributes["lastItemId"]).Value;
-            this.lastModified = ((XmlNode)element.Attributes["lastModified"]).Value;
+            this.groupId = element.Attributes["groupId"].Value;
+            this.groupIndexed = element.Attributes["groupIndexed"].Value;
+            this.title = element.Attributes["title"].Value;
+            this.description = element.Attributes["description"].Value;
+            this.toplevel = element.Attributes["toplevel"].Value;
+            this.numItems = element.Attributes["numItems"].Value;
+            this.numIncludedItems = element.Attributes["numIncludedItems"].Value;
+            this.numItemsLeft = element.Attributes["numItemsLeft"].Value;
+            this.lastItemId = element.Attributes["lastItemId"].Value;
+            this.lastModified = element.Attributes["lastModified"].Value;
             // Every child node must be an item element; a comment or whitespace node would fail
             // the XmlElement cast.
             this.items = new Item[element.ChildNodes.Count];

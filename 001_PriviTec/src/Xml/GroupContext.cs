@@ -21,7 +21,7 @@ namespace PriviTec.Xml
         public GroupContext(XmlElement element, Response response)
         {
             this.response = response;
-            this.groupId = ((XmlNode)element.Attributes["groupId"]).Value;
+            this.groupId = element.Attributes["groupId"].Value;
         }
     }
 }

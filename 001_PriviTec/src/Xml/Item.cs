@@ -186,7 +186,7 @@ namespace PriviTec.Xml
             XmlAttribute attribute = element.Attributes[attributeName];
             if (attribute != null)
             {
-                result = ((XmlNode)attribute).Value;
+                result = attribute.Value;
             }
             return result;
         }
@@ -343,25 +343,25 @@ namespace PriviTec.Xml
         {
             this.response = response;
             this.group = group;
-            this.itemId = ((XmlNode)element.Attributes["itemId"]).Value;
-            this.itemIndex = ((XmlNode)element.Attributes["itemIndex"]).Value;
-            this.title = ((XmlNode)element.Attributes["title"]).Value;
-            this.description = ((XmlNode)element.Attributes["description"]).Value;
-            this.bookmark = ((XmlNode)element.Attributes["bookmark"]).Value;
-            this.check = ((XmlNode)element.Attributes["checked"]).Value;
+            this.itemId = element.Attributes["itemId"].Value;
+            this.itemIndex = element.Attributes["itemIndex"].Value;
+            this.title = element.Attributes["title"].Value;
+            this.description = element.Attributes["description"].Value;
+            this.bookmark = element.Attributes["bookmark"].Value;
+            this.check = element.Attributes["checked"].Value;
             // The link and child-count attributes are optional: a missing link defaults to -1 (no
             // link) and missing counts default to 0. All other attributes here are required.
             this.linkToGroupId = this.getAttributeValueOrDefault(element, "linkToGroupId", "-1");
             this.numItems = this.getAttributeValueOrDefault(element, "numItems", "0");
             this.numIncludedItems = this.getAttributeValueOrDefault(element, "numIncludedItems", "0");
             this.numItemsLeft = this.getAttributeValueOrDefault(element, "numItemsLeft", "0");
-            this.linkViewArchived = ((XmlNode)element.Attributes["linkViewArchived"]).Value;
-            this.linkViewSubLists = ((XmlNode)element.Attributes["linkViewSubLists"]).Value;
-            this.linkViewEmptyLists = ((XmlNode)element.Attributes["linkViewEmptyLists"]).Value;
-            this.priority = ((XmlNode)element.Attributes["priority"]).Value;
-            this.category = ((XmlNode)element.Attributes["category"]).Value;
-            this.include = ((XmlNode)element.Attributes["include"]).Value;
-            this.lastModified = ((XmlNode)element.Attributes["lastModified"]).Value;
+            this.linkViewArchived = element.Attributes["linkViewArchived"].Value;
+            this.linkViewSubLists = element.Attributes["linkViewSubLists"].Value;
+            this.linkViewEmptyLists = element.Attributes["linkViewEmptyLists"].Value;
+            this.priority = element.Attributes["priority"].Value;
+            this.category = element.Attributes["category"].Value;
+            this.include = element.Attributes["include"].Value;
+            this.lastModified = element.Attributes["lastModified"].Value;
         }
 
         public Item(Response response, Group group, string itemId, string itemIndex, string title, string description, string bookmark, string check, string linkToGroupId, string numItems, string numIncludedItems, string numItemsLeft, string linkViewArchived, string linkViewSubLists, string linkViewEmptyLists, string priority, string category, string include, string lastModified)

@@ -176,15 +176,15 @@ namespace PriviTec.Xml
         public List(XmlElement element, Response response)
         {
             this.response = response;
-            this.groupVisibility = ((XmlNode)element.Attributes["groupVisibility"]).Value;
-            this.itemVisibility = ((XmlNode)element.Attributes["itemVisibility"]).Value;
-            this.viewSubLists = ((XmlNode)element.Attributes["viewSubLists"]).Value;
-            this.viewEmptyLists = ((XmlNode)element.Attributes["viewEmptyLists"]).Value;
-            this.sortBy = ((XmlNode)element.Attributes["sortBy"]).Value;
-            this.sortOrder = ((XmlNode)element.Attributes["sortOrder"]).Value;
-            this.selectedGroupId = ((XmlNode)element.Attributes["selectedGroupId"]).Value;
-            this.selectedItemId = ((XmlNode)element.Attributes["selectedItemId"]).Value;
-            this.showDetail = ((XmlNode)element.Attributes["showDetail"]).Value;
+            this.groupVisibility = element.Attributes["groupVisibility"].Value;
+            this.itemVisibility = element.Attributes["itemVisibility"].Value;
+            this.viewSubLists = element.Attributes["viewSubLists"].Value;
+            this.viewEmptyLists = element.Attributes["viewEmptyLists"].Value;
+            this.sortBy = element.Attributes["sortBy"].Value;
+            this.sortOrder = element.Attributes["sortOrder"].Value;
+            this.selectedGroupId = element.Attributes["selectedGroupId"].Value;
+            this.selectedItemId = element.Attributes["selectedItemId"].Value;
+            this.showDetail = element.Attributes["showDetail"].Value;
             // The first child is skipped and every later child is read as a group, so the list
             // element must have at least one child.
             this.groups = new Group[element.ChildNodes.Count - 1];

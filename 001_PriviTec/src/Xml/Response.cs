@@ -222,34 +222,34 @@ namespace PriviTec.Xml
         public Response(XmlElement element, OCAccount account)
         {
             this.account = account;
-            this.status = ((XmlNode)element.Attributes["status"]).Value;
-            this.message = ((XmlNode)element.Attributes["message"]).Value;
-            this.year = ((XmlNode)element.Attributes["year"]).Value;
-            this.month = ((XmlNode)element.Attributes["month"]).Value;
-            this.day = ((XmlNode)element.Attributes["day"]).Value;
-            this.hour = ((XmlNode)element.Attributes["hour"]).Value;
-            this.minute = ((XmlNode)element.Attributes["minute"]).Value;
-            this.second = ((XmlNode)element.Attributes["second"]).Value;
-            this.dateTime = ((XmlNode)element.Attributes["dateTime"]).Value;
-            this.serverName = ((XmlNode)element.Attributes["serverName"]).Value;
-            this.demoMode = ((XmlNode)element.Attributes["demoMode"]).Value;
-            this.buildVersion = ((XmlNode)element.Attributes["buildVersion"]).Value;
-            this.buildDateTime = ((XmlNode)element.Attributes["buildDateTime"]).Value;
-            this.webEnabled = ((XmlNode)element.Attributes["webEnabled"]).Value;
+            this.status = element.Attributes["status"].Value;
+            this.message = element.Attributes["message"].Value;
+            this.year = element.Attributes["year"].Value;
+            this.month = element.Attributes["month"].Value;
+            this.day = element.Attributes["day"].Value;
+            this.hour = element.Attributes["hour"].Value;
+            this.minute = element.Attributes["minute"].Value;
+            this.second = element.Attributes["second"].Value;
+            this.dateTime = element.Attributes["dateTime"].Value;
+            this.serverName = element.Attributes["serverName"].Value;
+            this.demoMode = element.Attributes["demoMode"].Value;
+            this.buildVersion = element.Attributes["buildVersion"].Value;
+            this.buildDateTime = element.Attributes["buildDateTime"].Value;
+            this.webEnabled = element.Attributes["webEnabled"].Value;
             // Unknown child names are ignored; a missing section leaves its property null.
             // Non-element children would fail the XmlElement cast.
             for (int i = 0; i < element.ChildNodes.Count; i++)
             {
                 XmlElement e = (XmlElement)element.ChildNodes[i];
-                if (((XmlNode)e).Name.Equals("user"))
+                if (e.Name.Equals("user"))
                 {
                     this.user = new User(e, this);
                 }
-                else if (((XmlNode)e).Name.Equals("sync"))
+                else if (e.Name.Equals("sync"))
                 {
                     this.sync = new Sync(e, this);
                 }
-                else if (((XmlNode)e).Name.Equals("list"))
+                else if (e.Name.Equals("list"))
                 {
                     this.list = new List(e, this);
                 }

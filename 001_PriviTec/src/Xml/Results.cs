@@ -30,7 +30,7 @@ namespace PriviTec.Xml
         public Results(XmlElement element, Response response)
         {
             this.response = response;
-            this.status = ((XmlNode)element.Attributes["status"]).Value;
+            this.status = element.Attributes["status"].Value;
             this.tasks = new Task[element.ChildNodes.Count];
             // Every child must be a task element with all four attributes present.
             for (int i = 0; i < element.ChildNodes.Count; i++)

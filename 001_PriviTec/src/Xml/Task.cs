@@ -65,10 +65,10 @@ namespace PriviTec.Xml
         {
             this.response = response;
             // All four attributes are required; a missing one throws NullReferenceException.
-            this.id = ((XmlNode)element.Attributes["id"]).Value;
-            this.type = ((XmlNode)element.Attributes["type"]).Value;
-            this.status = ((XmlNode)element.Attributes["status"]).Value;
-            this.message = ((XmlNode)element.Attributes["message"]).Value;
+            this.id = element.Attributes["id"].Value;
+            this.type = element.Attributes["type"].Value;
+            this.status = element.Attributes["status"].Value;
+            this.message = element.Attributes["message"].Value;
         }
     }
 }

@@ -95,15 +95,15 @@ namespace PriviTec.Xml
         public User(XmlElement element, Response response)
         {
             this.response = response;
-            this.admin = ((XmlNode)element.Attributes["admin"]).Value;
-            this.userName = ((XmlNode)element.Attributes["userName"]).Value;
-            this.userId = ((XmlNode)element.Attributes["userId"]).Value;
-            this.firstName = ((XmlNode)element.Attributes["firstName"]).Value;
-            this.lastName = ((XmlNode)element.Attributes["lastName"]).Value;
-            this.email = ((XmlNode)element.Attributes["email"]).Value;
+            this.admin = element.Attributes["admin"].Value;
+            this.userName = element.Attributes["userName"].Value;
+            this.userId = element.Attributes["userId"].Value;
+            this.firstName = element.Attributes["firstName"].Value;
+            this.lastName = element.Attributes["lastName"].Value;
+            this.email = element.Attributes["email"].Value;
             // All attributes are required here, including lastGroupId, which seeds the ids of new
             // groups.
-            this.lastGroupId = ((XmlNode)element.Attributes["lastGroupId"]).Value;
+            this.lastGroupId = element.Attributes["lastGroupId"].Value;
         }
     }
 }
