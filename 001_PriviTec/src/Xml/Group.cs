@@ -61,7 +61,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.title = (string)value;
+                this.title = value;
             }
         }
 
@@ -73,7 +73,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.description = (string)value;
+                this.description = value;
             }
         }
 
@@ -103,7 +103,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.numItems = (string)value;
+                this.numItems = value;
             }
         }
 
@@ -129,7 +129,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.numIncludedItems = (string)value;
+                this.numIncludedItems = value;
             }
         }
 
@@ -153,7 +153,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.numItemsLeft = (string)value;
+                this.numItemsLeft = value;
             }
         }
 
@@ -177,7 +177,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.lastItemId = (string)value;
+                this.lastItemId = value;
             }
         }
 

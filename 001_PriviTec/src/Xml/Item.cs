@@ -64,7 +64,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.itemIndex = (string)value;
+                this.itemIndex = value;
                 // Indexed groups sort by index, so changing the index resorts the owning group's
                 // items array in place; title order is unaffected here.
                 if (this.Group.IsGroupIndexed)
@@ -82,7 +82,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.title = (string)value;
+                this.title = value;
                 // Non-indexed groups sort by title, so a title change resorts the group; in
                 // indexed groups the order does not depend on the title.
                 if (!this.Group.IsGroupIndexed)
@@ -119,7 +119,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.description = (string)value;
+                this.description = value;
             }
         }
 
@@ -131,7 +131,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.bookmark = (string)value;
+                this.bookmark = value;
             }
         }
 
@@ -143,7 +143,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.check = (string)value;
+                this.check = value;
             }
         }
 
@@ -155,7 +155,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.linkToGroupId = (string)value;
+                this.linkToGroupId = value;
             }
         }
 
@@ -174,7 +174,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.LinkToGroupId = ((int)value).ToString();
+                this.LinkToGroupId = value.ToString();
             }
         }
 
@@ -199,7 +199,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.numItems = (string)value;
+                this.numItems = value;
             }
         }
 
@@ -211,7 +211,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.numIncludedItems = (string)value;
+                this.numIncludedItems = value;
             }
         }
 
@@ -223,7 +223,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.numItemsLeft = (string)value;
+                this.numItemsLeft = value;
             }
         }
 
@@ -235,7 +235,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.linkViewArchived = (string)value;
+                this.linkViewArchived = value;
             }
         }
 
@@ -247,7 +247,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.linkViewSubLists = (string)value;
+                this.linkViewSubLists = value;
             }
         }
 
@@ -259,7 +259,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.linkViewEmptyLists = (string)value;
+                this.linkViewEmptyLists = value;
             }
         }
 
@@ -271,7 +271,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.priority = (string)value;
+                this.priority = value;
             }
         }
 
@@ -303,7 +303,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.category = (string)value;
+                this.category = value;
             }
         }
 
@@ -315,7 +315,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.include = (string)value;
+                this.include = value;
             }
         }
 
@@ -335,7 +335,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.lastModified = (string)value;
+                this.lastModified = value;
             }
         }
 

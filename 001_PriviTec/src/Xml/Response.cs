@@ -73,7 +73,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.clientTime = (long)value;
+                this.clientTime = value;
             }
         }
 

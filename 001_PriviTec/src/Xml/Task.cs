@@ -24,7 +24,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.change = (PriviTec.Sync.Change)value;
+                this.change = value;
             }
         }
 

@@ -74,7 +74,7 @@ namespace PriviTec.Xml
             }
             set
             {
-                this.lastGroupId = (string)value;
+                this.lastGroupId = value;
             }
         }
 
