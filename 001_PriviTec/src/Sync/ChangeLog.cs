@@ -402,8 +402,7 @@ namespace PriviTec.Sync
 
 		public override string getSyncTaskDetails()
 		{
-			string syncTaskDetails = getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + LastModifiedServerTimeAtChange + "," + GroupId + "," + ItemId;
-			return syncTaskDetails;
+			return getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + LastModifiedServerTimeAtChange + "," + GroupId + "," + ItemId;
 		}
 
 		public override string getChangeType()
@@ -435,8 +434,7 @@ namespace PriviTec.Sync
 
 		public override string getSyncTaskDetails()
 		{
-			string syncTaskDetails = getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + LastModifiedServerTimeAtChange + "," + GroupId + "," + ItemId;
-			return syncTaskDetails;
+			return getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + LastModifiedServerTimeAtChange + "," + GroupId + "," + ItemId;
 		}
 
 		public override string getChangeType()
@@ -481,8 +479,7 @@ namespace PriviTec.Sync
 		{
 			// Unlike the other change types, this line omits LastModifiedServerTimeAtChange, and
 			// the server format relies on that exact field order.
-			string syncTaskDetails = getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + GroupId + "," + ItemId + "," + LinkToGroupId + "," + GroupNumIncludedItems + "," + GroupIndexed + ",\"" + context + "\"";
-			return syncTaskDetails;
+			return getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + GroupId + "," + ItemId + "," + LinkToGroupId + "," + GroupNumIncludedItems + "," + GroupIndexed + ",\"" + context + "\"";
 		}
 
 		public override string getChangeType()
@@ -588,8 +585,7 @@ namespace PriviTec.Sync
 		
 		public override string getSyncTaskDetails()
 		{
-			string syncTaskDetails = getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + LastModifiedServerTimeAtChange + "," + GroupId + "," + ItemId + ",\"" + Title + "\",\"" + Description + "\",\"" + Bookmark + "\"," + linkToGroupIdCode + "," + LinkViewArchived + "," + LinkViewSubLists + "," + LinkViewEmptyLists + "," + Checked + "," + Priority + ",\"" + Category + "\"," + Include + ",\"" + context + "\"," + newGroupId;
-			return syncTaskDetails;
+			return getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + LastModifiedServerTimeAtChange + "," + GroupId + "," + ItemId + ",\"" + Title + "\",\"" + Description + "\",\"" + Bookmark + "\"," + linkToGroupIdCode + "," + LinkViewArchived + "," + LinkViewSubLists + "," + LinkViewEmptyLists + "," + Checked + "," + Priority + ",\"" + Category + "\"," + Include + ",\"" + context + "\"," + newGroupId;
 		}
 
 		public override string getChangeType()
@@ -679,14 +675,12 @@ namespace PriviTec.Sync
 				// Included counts are adjusted only for non-root groups.
 				group.incrementNumIncludedItems(false, true);
 			}
-			Item item = group.insertItem(title, description, category, priority, linkToGroupIdCode, newGroupId, bookmark, "1", viewArchived, viewSubLists, viewEmptyLists);
-			return item;
+			return group.insertItem(title, description, category, priority, linkToGroupIdCode, newGroupId, bookmark, "1", viewArchived, viewSubLists, viewEmptyLists);
 		}
 		
 		public override string getSyncTaskDetails()
 		{
-			string syncTaskDetails = getChangeType() + "," + LastModifiedServerTimeAtChange + "," + GroupId + ",\"" + Title + "\",\"" + Description + "\",\"" + Bookmark + "\"," + Checked + "," + linkToGroupIdCode + "," + LinkViewArchived + "," + LinkViewSubLists + "," + LinkViewEmptyLists + "," + Priority + ",\"" + Category + "\"," + Include + ",\"" + context + "\"," + newGroupId + "," + newItemId;
-			return syncTaskDetails;
+			return getChangeType() + "," + LastModifiedServerTimeAtChange + "," + GroupId + ",\"" + Title + "\",\"" + Description + "\",\"" + Bookmark + "\"," + Checked + "," + linkToGroupIdCode + "," + LinkViewArchived + "," + LinkViewSubLists + "," + LinkViewEmptyLists + "," + Priority + ",\"" + Category + "\"," + Include + ",\"" + context + "\"," + newGroupId + "," + newItemId;
 		}
 
 		public override string getChangeType()
@@ -759,8 +753,7 @@ namespace PriviTec.Sync
 
 		public override string getSyncTaskDetails()
 		{
-			string syncTaskDetails = getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + LastModifiedServerTimeAtChange + "," + GroupId + "," + ItemId + "," + newItemGroupId + "," + newItemItemId;
-			return syncTaskDetails;
+			return getChangeType() + "," + LastModifiedServerTimeBeforeChange + "," + LastModifiedServerTimeAtChange + "," + GroupId + "," + ItemId + "," + newItemGroupId + "," + newItemItemId;
 		}
 
 		public override string getChangeType()
