@@ -341,8 +341,7 @@ namespace PriviTec.Xml
         /// </summary>
         private int getNextItemId()
         {
-            int seed = this.LastItemIdInt;
-            int result = seed + 1;
+            int result = this.LastItemIdInt + 1;
             this.LastItemIdInt = result;
             return result;
         }

@@ -63,8 +63,7 @@ namespace PriviTec.Xml
         {
             // Group ids come from the user's last group id, which is advanced and stored, so the
             // response needs a user element.
-            int seed = this.response.User.LastGroupIdInt;
-            int result = seed + 1;
+            int result = this.response.User.LastGroupIdInt + 1;
             this.response.User.LastGroupIdInt = result;
             return result;
         }
