@@ -61,7 +61,7 @@ namespace PriviTec.Sync
 			{
 				// Whole seconds: ticks are 100 ns, so dividing by 10,000,000 drops the sub-second
 				// part.
-				return DateTime.Now.Ticks / 10000000L;
+				return DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
 			}
 		}
 

@@ -256,14 +256,14 @@ namespace PriviTec.Xml
             }
             // Records the local clock in whole seconds (ticks are 100 ns, so 10,000,000 per
             // second) at parse time, to estimate server time later.
-            this.ClientTime = DateTime.Now.Ticks / 10000000L;
+            this.ClientTime = DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
         }
 
         public long CurrentClientTime
         {
             get
             {
-                return DateTime.Now.Ticks / 10000000L;
+                return DateTime.Now.Ticks / TimeSpan.TicksPerSecond;
             }
         }
 
