@@ -68,7 +68,7 @@ namespace PriviTec
 			account0LinkLabel.Location = new System.Drawing.Point(28, 131);
 			account0LinkLabel.Size = new System.Drawing.Size(164, 24);
 			account0LinkLabel.Text = "account0LinkLabel";
-			account0LinkLabel.Click += new EventHandler(accout0LinkLabel_LinkClicked);
+			account0LinkLabel.Click += new EventHandler(account0LinkLabel_LinkClicked);
 			this.Controls.Add( account0LinkLabel );
 
 			account1LinkLabel = new OpenNETCF.Windows.Forms.LinkLabel();
@@ -689,7 +689,7 @@ namespace PriviTec
 			}
 		}
 
-		private void accout0LinkLabel_LinkClicked(object sender, System.EventArgs e)
+		private void account0LinkLabel_LinkClicked(object sender, System.EventArgs e)
 		{
 			OCAccount account = (OCAccount)accounts[ startIndex ];
 			if( account.Response == null ) {

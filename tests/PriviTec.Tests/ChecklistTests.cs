@@ -21,7 +21,7 @@ namespace PriviTec.Tests
 			loginForm = new LoginForm();
 			loginForm.loadInstallationsAndAccounts();
 			loginForm.Show();
-			Forms.click(loginForm, "accout0LinkLabel_LinkClicked");
+			Forms.click(loginForm, "account0LinkLabel_LinkClicked");
 			return Forms.last<ChecklistForm>();
 		}
 

@@ -114,7 +114,7 @@ namespace PriviTec.Tests
 			next.Dispose();
 
 			// the checklist opens on the server's list
-			Forms.click(loginForm, new string[] { "accout0LinkLabel_LinkClicked", "account1LinkLabel_LinkClicked" }[loginForm.Accounts.IndexOf(alice)]);
+			Forms.click(loginForm, new string[] { "account0LinkLabel_LinkClicked", "account1LinkLabel_LinkClicked" }[loginForm.Accounts.IndexOf(alice)]);
 			List<string> rows = new List<string>();
 			foreach (Item item in Forms.field<ListPanel>(Forms.last<ChecklistForm>(), "listPanel").Items)
 			{
