@@ -14,7 +14,7 @@ namespace JalmeZa
 	public partial class MainForm : System.Windows.Forms.Form
 	{
 		/// <summary>
-		/// Tab pages are added in wizard step order; setup continues in the Part2–Part5 methods.
+		/// Tab pages are added in wizard step order; the methods called at the end lay out the later tabs.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -884,10 +884,10 @@ namespace JalmeZa
 			this.serverFileSystemTab.Controls.Add(this.hostTypeComboBox);
 			this.serverFileSystemTab.Controls.Add(this.cgiBinDirLabel);
 			this.serverFileSystemTab.Controls.Add(this.webRootDirLabel);
-			this.InitializeComponentPart2();
-			this.InitializeComponentPart3();
-			this.InitializeComponentPart4();
-			this.InitializeComponentPart5();
+			this.InitializeFilesToTestTabs();
+			this.InitializeDatabaseToEmailTabs();
+			this.InitializeCustomizeToInstallTabs();
+			this.InitializeFinishTabAndForm();
 		}
 	}
 }

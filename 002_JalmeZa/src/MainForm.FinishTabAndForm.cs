@@ -12,7 +12,7 @@ namespace JalmeZa
 		/// <summary>
 		/// Lays out the Finish tab and form frame, then resumes every tab's layout.
 		/// </summary>
-		private void InitializeComponentPart5()
+		private void InitializeFinishTabAndForm()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MainForm));
 			// 

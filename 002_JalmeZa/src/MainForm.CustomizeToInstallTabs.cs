@@ -11,7 +11,7 @@ namespace JalmeZa {
         /// Lays out the Customize, License, PPC and Install tabs; button images come from MainForm
         /// resources.
         /// </summary>
-        private void InitializeComponentPart4(){
+        private void InitializeCustomizeToInstallTabs(){
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MainForm));
             this.customizeTab.Location = new System.Drawing.Point(4, 25);
             this.customizeTab.Name = "customizeTab";

@@ -15,7 +15,7 @@ namespace JalmeZa
 		/// <summary>
 		/// Lays out the Files, URLs, FTP and Test tabs; each test's icons share one spot.
 		/// </summary>
-		private void InitializeComponentPart2()
+		private void InitializeFilesToTestTabs()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MainForm));
 			this.serverFileSystemTab.Controls.Add(this.hostTypeLabel);

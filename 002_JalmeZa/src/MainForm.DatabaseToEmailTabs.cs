@@ -11,7 +11,7 @@ namespace JalmeZa
 		/// <summary>
 		/// Lays out the database, connection and email tabs; image names must match resource keys.
 		/// </summary>
-		private void InitializeComponentPart3() 
+		private void InitializeDatabaseToEmailTabs() 
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(MainForm));
 			//  
