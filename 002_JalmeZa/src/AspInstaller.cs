@@ -58,7 +58,7 @@ namespace JalmeZa
 			// make a guess as to where we think its located depending on the servers location and the hosttype
 			switch (getHostType())
 			{
-				case 0 :	// windows host
+				case WINDOWS_HOST_TYPE :
 					if (getServerIsLocalHost())
 					{
 						defaultDir = "C:\\InetPub\\wwwroot";
@@ -69,7 +69,7 @@ namespace JalmeZa
 						defaultDir = "html";
 					}
 					break;
-				case 1 :	
+				case UNIX_HOST_TYPE :
 					// win db host, but using a unix hosting server
 					defaultDir = "httpdocs";
 					break;
