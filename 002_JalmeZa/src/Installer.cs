@@ -1622,14 +1622,14 @@ namespace JalmeZa
 		{
 			try
 			{
-				// Create random password to keep Admin (deploy) group private
+				// Create random user id to keep Admin (deploy) group private
 				byte[] randomBytes = new byte[4];
 				new System.Security.Cryptography.RNGCryptoServiceProvider().GetBytes(randomBytes);
-				string adminUserPassword = "" + (BitConverter.ToUInt32(randomBytes, 0) % 1000000);
+				string adminUserId = "" + (BitConverter.ToUInt32(randomBytes, 0) % 1000000);
 
 				setStatus("Creating users table ...");
 
-				User admin = new User(adminUserPassword, "1", getAdminUser(), getAdminPassword(), "PriviTec", "Administrator", getEmail(), "1");
+				User admin = new User(adminUserId, "1", getAdminUser(), getAdminPassword(), "PriviTec", "Administrator", getEmail(), "1");
 				UserTable userTable = new UserTable();
 				userTable.addUser(admin);
 
@@ -1637,17 +1637,17 @@ namespace JalmeZa
 
 				GroupTable egGroupTable = new GroupTable("eg", getDeployExamplesDir() + @"\oc_group_eg");
 
-				GroupTable adminDeployGroupTable = new GroupTable(adminUserPassword);
+				GroupTable adminDeployGroupTable = new GroupTable(adminUserId);
 				string adminGroupId = "1";
 				Group adminTopLevelGroup = new Group(adminGroupId, "0", "Checklists", "All checklists.", "1", "1", "-1", "0");
 				adminDeployGroupTable.addGroup(adminTopLevelGroup);
 
-				ItemTable adminTopLevelItemTable = new ItemTable(adminUserPassword, adminGroupId);
+				ItemTable adminTopLevelItemTable = new ItemTable(adminUserId, adminGroupId);
 
 				// Compute example group ids from filenames on disk in examples directory
 				DirectoryInfo examplesDir = new DirectoryInfo(getDeployExamplesDir());
 				System.IO.FileInfo[] exampleDirInfos = examplesDir.GetFiles();
-				ArrayList exampleGroupTables = new ArrayList();
+				ArrayList exampleItemTables = new ArrayList();
 
 				string itemFilePrefix = "oc_item_eg_";
 
@@ -1656,13 +1656,13 @@ namespace JalmeZa
 					if (exampleDirInfos[i].Name.StartsWith(itemFilePrefix))
 					{
 						string groupid = exampleDirInfos[i].Name.Substring(itemFilePrefix.Length);
-						exampleGroupTables.Add(new ItemTable("eg", groupid, getDeployExamplesDir() + "\\" + exampleDirInfos[i].Name));
+						exampleItemTables.Add(new ItemTable("eg", groupid, getDeployExamplesDir() + "\\" + exampleDirInfos[i].Name));
 					}
 				}
 
 				// Configure progress bar for all tables
 				databaseLoadPBar.Minimum = 0;
-				databaseLoadPBar.Maximum = 3 + exampleGroupTables.Count + 1 + 1 + 1 + 1;
+				databaseLoadPBar.Maximum = 3 + exampleItemTables.Count + 1 + 1 + 1 + 1;
 				databaseLoadPBar.Step = 1;
 
 				setStatus("Deploying database loader ...");
@@ -1710,12 +1710,12 @@ namespace JalmeZa
 				adminDeployGroupTable.create(dbLoaderUrl);
 				databaseLoadPBar.PerformStep();
 
-				for (int i = 0; i < exampleGroupTables.Count; i++)
+				for (int i = 0; i < exampleItemTables.Count; i++)
 				{
-					setStatus("Creating example item table " + (i + 1) + " of " + exampleGroupTables.Count + " ...");
+					setStatus("Creating example item table " + (i + 1) + " of " + exampleItemTables.Count + " ...");
 
 					// Create all item tables associated w/ the example groups
-					((ItemTable) exampleGroupTables[i]).create(dbLoaderUrl);
+					((ItemTable) exampleItemTables[i]).create(dbLoaderUrl);
 					databaseLoadPBar.PerformStep();
 				}
 
