@@ -1770,8 +1770,7 @@ namespace JalmeZa
 			fileStream.Read(bytes, 0, numBytesToRead);
 			fileStream.Close();
 
-			byte[] configTestBytes = configureScript(bytes);		
-			int bytesRead = configTestBytes.Length;
+			byte[] configDbLoaderBytes = configureScript(bytes);		
 
 			// Save it
 			string dbLoaderDir = getDeployDirectory() + @"\db";
@@ -1781,7 +1780,7 @@ namespace JalmeZa
 			currentDir.Create();
 
 			System.IO.FileStream fs = new FileStream(dbLoaderDir + @"\" + getDbLoaderFileName(), FileMode.Create, FileAccess.Write);
-			fs.Write(configTestBytes, 0, bytesRead);
+			fs.Write(configDbLoaderBytes, 0, configDbLoaderBytes.Length);
 			fs.Flush();
 			fs.Close();
 
