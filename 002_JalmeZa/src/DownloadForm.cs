@@ -57,12 +57,12 @@ namespace JalmeZa
 			installProgressBar.Value = 0;
 			installProgressBar.Minimum = 0;
 			installProgressBar.Maximum = 2500000;
-			int numTotalBytes = -1;
+			int numBytesRead = -1;
 			int numBytes = 0;
-			while ((numTotalBytes = stream.Read(readBuff, 0, readBuff.Length)) > 0)
+			while ((numBytesRead = stream.Read(readBuff, 0, readBuff.Length)) > 0)
 			{
-				fos.Write(readBuff, 0, numTotalBytes);
-				numBytes += numTotalBytes;
+				fos.Write(readBuff, 0, numBytesRead);
+				numBytes += numBytesRead;
 
 				// dont exceed file size, can cause error
 				if (numBytes < installProgressBar.Maximum)
