@@ -619,7 +619,7 @@ namespace JalmeZa
 			}
 
 			// send support ---------------------------
-			Cursor oldCueseor = Cursor.Current;
+			Cursor oldCursor = Cursor.Current;
 			// This call blocks the UI thread for the whole round trip, so the wait cursor is the
 			// only sign of progress.
 			Cursor.Current = Cursors.WaitCursor;
@@ -691,7 +691,7 @@ namespace JalmeZa
 			}
 			
 			// The cursor is restored whether or not the submit succeeded.
-			Cursor.Current = oldCueseor;
+			Cursor.Current = oldCursor;
 		}
 
 		private void yourEmailTextBox_TextChanged(object sender, System.EventArgs e)
